@@ -231,8 +231,12 @@ namespace Media_Organizer
                         {
                             if (strArtists.Length > 0)
                                 strArtists += ", '";
-                            strArtists += v[r.Next(Math.Min(100, v.Count))]["Artist"] + "'";
+                            strArtists += ((string)v[r.Next(Math.Min(100, v.Count))]["Artist"]).Replace("'", "''") + "'";
                         }
+
+                        v = new DataView(musicLibraryDS.MusicLibrary);
+                        v.RowFilter = "Artist in ('" + strArtists + ")";
+                        dgLibrary.DataSource = v;
                     }
                     else
                     {

@@ -10,7 +10,7 @@ using System.Diagnostics;
 using MediaTools;
 using JoinView;
 using AdLibrary;
-using Media_Organizer.Data;
+using Data;
 
 using Microsoft.Win32;
 using WMPLib;

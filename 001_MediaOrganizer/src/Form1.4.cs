@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Threading;
 using MediaTools;
 using WMPLib;
-using SecurityManager;
 using Data;
 using EventArgs= System.EventArgs;
 using System.Data.OleDb;

@@ -36,6 +36,17 @@ namespace Media_Organizer
 
         KaraokeDisplay karaokeDisplay;
 
+        public delegate void StringParamDelegate(string strParam);
+        public delegate void NoParamDelegate();
+        public delegate void FileCopiedDelegate(int maxFiles, bool bFinished);
+        public delegate void UpdateFileDelegate(MusicLibraryDS.MusicLibraryRow row, string album, string genre, string year, short status);
+        public delegate void AddFileToLibraryDelegate(MusicLibraryDS.LocationRow locationID, string title, string artist,
+            string album, string genre, string year, string path, string lyrics, long size, int length);
+        public delegate void RemoveFileFromLibraryDelegate(MusicLibraryDS.MusicLibraryRow row);
+
+        // the Playlist table's GroupID values
+        public enum PlaylistTypes { Default = 0, User = 1, RecentSongs = 2, Audiobook = 3 }
+
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ToolStripContainer toolStripContainer1;
         private System.Windows.Forms.SplitContainer splitContainer1;
