@@ -19,7 +19,7 @@ namespace Tests
 				MusicLibraryDS ds = UI.Get<MusicLibraryDS>(form, "musicLibraryDS");
 				Assert.Equal(2, ds.Playlist.Rows.Count);
 				Assert.Equal("Default playlist", ((MusicLibraryDS.PlaylistRow)ds.Playlist.Select("GroupID = 0")[0]).PlaylistName);
-				Assert.Equal(1, ds.Playlist.Select("GroupID = 2").Length);
+				Assert.Single(ds.Playlist.Select("GroupID = 2"));
 				Assert.Equal(Media_Organizer.Properties.Resources.ClickAdd, UI.Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text);
 			});
 		}
