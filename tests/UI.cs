@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -23,6 +24,7 @@ namespace Tests
 		private static Queue<Action<Form>> answers = new Queue<Action<Form>>();
 		private static HashSet<Form> seen = new HashSet<Form>();
 		private static List<string> unexpected = new List<string>();
+		private static BlockingCollection<Action> work = new BlockingCollection<Action>();
 
 		static UI()
 		{
@@ -36,6 +38,10 @@ namespace Tests
 			Environment.CurrentDirectory = Temp;
 			MediaTools.com.selnovel.www.MusicInfoService.DataFile = Path.Combine(Temp, "musicinfo.xml");
 			Application.ThreadException += (s, e) => unexpected.Add("error: " + e.Exception);
+			Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
+			thread.IsBackground = true;
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
 		}
 
 		public static string NewFolder()
@@ -139,13 +145,16 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// Runs the body on the one UI thread of the tests: Mono's Windows Forms posts to the
+		/// first thread that made a control.
+		/// </summary>
 		public static void Run(ThreadStart body)
 		{
 			Exception error = null;
-			Thread thread = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			Assert.True(thread.Join(180000), "the window did not close");
+			ManualResetEvent done = new ManualResetEvent(false);
+			work.Add(() => { try { body(); } catch (Exception e) { error = e; } done.Set(); });
+			Assert.True(done.WaitOne(180000), "the window did not close");
 			if (error != null)
 				ExceptionDispatchInfo.Capture(error).Throw();
 		}
@@ -157,8 +166,10 @@ namespace Tests
 		}
 
 		/// <summary>Opens the main window, gets past the trial dialog, runs the body and closes the window.</summary>
-		public static void WithWindow(Action<Form1> body)
+		public static void WithWindow(Action<Form1> body, bool newLibrary = true)
 		{
+			if (newLibrary)
+				NewLibrary();
 			Run(() =>
 			{
 				answers.Clear();
@@ -174,7 +185,8 @@ namespace Tests
 				{
 					try { body(form); }
 					catch (Exception ex) { error = ex; }
-					form.Close();
+					if (!form.IsDisposed)
+						form.Close();
 				};
 				Application.Run(form);
 				driver.Dispose();
