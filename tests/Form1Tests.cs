@@ -182,5 +182,244 @@ namespace Tests
 				Assert.Equal(new[] { ds.MusicLibrary[0].Title, ds.MusicLibrary[1].Title }, Column(grid, "SongTitle"));
 			});
 		}
+
+		public static void NewPlaylist(Form1 form, string button, string name)
+		{
+			UI.Answer(f => { UI.Find<TextBox>(f, "textBoxValue").Text = name; UI.Click(f, "buttonOK"); });
+			UI.Get<ToolStripButton>(form, button).PerformClick();
+		}
+
+		public static void AddAll(Form1 form)
+		{
+			Show(form, "MusicLibrary", "Location", "Music");
+			UI.Get<ToolStripButton>(form, "toolStripButtonAddAll").PerformClick();
+		}
+
+		public static void Select(DataGridView grid, int row)
+		{
+			grid.ClearSelection();
+			grid.Rows[row].Selected = true;
+		}
+
+		public static int RowOf(DataGridView grid, string title)
+		{
+			return Array.IndexOf(Column(grid, "SongTitle"), title);
+		}
+
+		public static void MenuClick(Form1 form, string menu, string item)
+		{
+			UI.Call(form, menu + "_ItemClicked", null, new ToolStripItemClickedEventArgs(UI.Get<ToolStripItem>(form, item)));
+		}
+
+		[Fact]
+		public void PlaylistsAreMadeFilledAndRemoved()
+		{
+			string folder = Songs();
+			UI.WithWindow(form =>
+			{
+				MusicLibraryDS ds = Scan(form, folder);
+				DataGridView playlist = Grid(form, "dgvPlaylist");
+				NewPlaylist(form, "newToolStripButton", "Party");
+				Assert.Equal("Party", Node(form, "Playlists").Nodes[1].Text);
+				Show(form, "MusicLibrary", "Location", "Music");
+				UI.Call(form, "dgLibrary_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 2));
+				Assert.Equal(new[] { Grid(form).Rows[2].Cells["SongTitle"].Value.ToString() }, Column(playlist, "Title"));
+				UI.Get<ToolStripButton>(form, "toolStripButtonAddAll").PerformClick();
+				UI.Call(form, "dgvPlaylist_DragDrop", null, new DragEventArgs(new DataObject(Grid(form).Rows[0]), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+				Assert.Equal(5, playlist.Rows.Count);
+				Select(playlist, 0);
+				UI.Get<ToolStripButton>(form, "toolStripButtonDelOne").PerformClick();
+				Assert.Equal(4, playlist.Rows.Count);
+				UI.Get<ToolStripButton>(form, "toolStripButtonClearPlaylist").PerformClick();
+				Assert.Equal(0, playlist.Rows.Count);
+				Assert.Equal(7, ds.PlaylistContent.Rows.Count + ds.Playlist.Rows.Count);
+
+				TreeView tree = UI.Get<TreeView>(form, "tvLibrary");
+				tree.SelectedNode = Node(form, "Playlists", "Default playlist");
+				UI.Answer(UI.Reply(DialogResult.OK));
+				UI.Call(form, "tvLibrary_KeyUp", tree, new KeyEventArgs(Keys.Delete));
+				tree.SelectedNode = Node(form, "Playlists", "Party");
+				UI.Answer(UI.Reply(DialogResult.Yes));
+				MenuClick(form, "contextMenuStrip2", "toolStripMenuItem1Delete");
+				Assert.Equal(new[] { "Default playlist", "Recent songs" }, ds.Playlist.Select(p => p.PlaylistName));
+				Assert.Equal(0, ds.PlaylistContent.Rows.Count);
+
+				NewPlaylist(form, "toolStripButtonNewAudiobook", "Book");
+				Assert.Equal("Book", Node(form, "AudioBooks").Nodes[0].Text);
+			});
+		}
+
+		[Fact]
+		public void PlaylistIsSavedAndCopied()
+		{
+			string folder = Songs();
+			UI.WithWindow(form =>
+			{
+				Scan(form, folder);
+				AddAll(form);
+				string file = Path.Combine(UI.NewFolder(), "list.m3u");
+				UI.Get<SaveFileDialog>(form, "saveFileDialog1").FileName = file;
+				UI.Answer(UI.Choose(file, "Save"));
+				UI.Get<ToolStripButton>(form, "saveToolStripButton").PerformClick();
+				Assert.Equal(Column(Grid(form, "dgvPlaylist"), "Path"), File.ReadAllLines(file));
+
+				string to = UI.NewFolder();
+				UI.Get<FolderBrowserDialog>(form, "folderBrowserDialog1").SelectedPath = to;
+				UI.Answer(UI.Choose(to, "OK"));
+				UI.Get<ToolStripButton>(form, "toolStripButtonCopyPlaylist").PerformClick();
+				ToolStripProgressBar progress = UI.Get<ToolStripProgressBar>(form, "toolStripProgressBarCopy");
+				UI.WaitFor(() => Directory.GetFiles(to).Length == 3 && progress.Value == 3);
+			});
+		}
+
+		[Fact]
+		public void PlayingASongCountsItAndShowsItsPage()
+		{
+			string folder = Songs();
+			UI.WithWindow(form =>
+			{
+				MusicLibraryDS ds = Scan(form, folder);
+				AddAll(form);
+				DataGridView playlist = Grid(form, "dgvPlaylist");
+				UI.Call(form, "dgvPlaylist_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 1));
+				MusicLibraryDS.PlaylistRow recent = (MusicLibraryDS.PlaylistRow)ds.Playlist.Select("GroupID = 2")[0];
+				UI.WaitFor(() => ds.PlaylistContent.Select("PlaylistID = " + recent.PlaylistID).Length == 1);
+				MusicLibraryDS.MusicLibraryRow song = ds.MusicLibrary.First(r => r.ID == (int)playlist.Rows[1].Cells["ID"].Value);
+				Assert.Equal(1, song.TimesPlayed);
+				Assert.True(playlist.Rows[1].Selected);
+				Assert.Equal(1, recent.CurrentItem);
+				Assert.Contains(song.Genre, UI.Get<StatusStrip>(form, "statusStrip1").Items["toolStripStatusLabelAd"].Text);
+				Assert.Equal(Column(playlist, "Path"), Enumerable.Range(0, 3).Select(i => UI.Get<AxWMPLib.AxWindowsMediaPlayer>(form, "axWindowsMediaPlayer2").currentPlaylist[i].sourceURL));
+			});
+		}
+
+		[Fact]
+		public void EditedTagIsWrittenIntoTheFile()
+		{
+			string folder = Songs();
+			UI.WithWindow(form =>
+			{
+				MusicLibraryDS ds = Scan(form, folder);
+				Show(form, "MusicLibrary", "Location", "Music");
+				DataGridView grid = Grid(form);
+				int row = RowOf(grid, "Two");
+				grid.Rows[row].Cells["SongYear"].Value = "2020";
+				Assert.Equal("2020", ds.MusicLibrary.First(r => r.Title == "Two").Year);
+				using (MediaBox.ID3.Tag tag = new MediaBox.ID3.Tag(Path.Combine(folder, "2.mp3")))
+					Assert.Equal("2020", tag.Year);
+			});
+		}
+
+		[Fact]
+		public void DeletedSongLeavesTheLibrary()
+		{
+			string folder = Songs();
+			UI.WithWindow(form =>
+			{
+				MusicLibraryDS ds = Scan(form, folder);
+				Show(form, "AutoPlaylists", "Most played");
+				DataGridView grid = Grid(form);
+				DataGridViewRowCancelEventArgs e = new DataGridViewRowCancelEventArgs(grid.Rows[RowOf(grid, "Three")]);
+				UI.Answer(UI.Reply(DialogResult.No));
+				UI.Call(form, "dgLibrary_UserDeletingRow", grid, e);
+				Assert.True(e.Cancel);
+				Assert.Equal(3, ds.MusicLibrary.Rows.Count);
+				string question = null;
+				UI.Answer(f => { question = f.Text; f.DialogResult = DialogResult.Yes; });
+				e = new DataGridViewRowCancelEventArgs(grid.Rows[RowOf(grid, "Three")]);
+				UI.Call(form, "dgLibrary_UserDeletingRow", grid, e);
+				Assert.False(e.Cancel);
+				Assert.Equal(Media_Organizer.Properties.Resources.RemoveTitle, question);
+				Assert.Equal(new[] { "One", "Two" }, ds.MusicLibrary.Select(r => r.Title).OrderBy(t => t));
+			});
+		}
+
+		[Fact]
+		public void LyricsAreOpenedSavedAndSearched()
+		{
+			string folder = Songs();
+			UI.WithWindow(form =>
+			{
+				MusicLibraryDS ds = Scan(form, folder);
+				Show(form, "MusicLibrary", "Location", "Music");
+				DataGridView grid = Grid(form);
+				Select(grid, RowOf(grid, "One"));
+				UI.Get<ToolStripButton>(form, "toolStripButtonLyrics").PerformClick();
+				TextBox lyrics = UI.Get<TextBox>(form, "textBoxLyrics");
+				string text = Path.Combine(UI.NewFolder(), "one.txt");
+				File.WriteAllText(text, "first line\nsecond line\n");
+				UI.Get<OpenFileDialog>(form, "openFileDialog1").FileName = text;
+				UI.Answer(UI.Choose(text, "Open"));
+				UI.Get<ToolStripButton>(form, "openToolStripButton").PerformClick();
+				Assert.Equal("first line\r\nsecond line\r\n", lyrics.Text);
+				UI.Get<ToolStripButton>(form, "toolStripButtonFindLyrics").PerformClick();
+				UI.WaitForBrowser("Brien One lyrics");
+				UI.Get<ToolStripButton>(form, "saveToolStripButton1").PerformClick();
+				Assert.False(UI.Get<TableLayoutPanel>(form, "tableLayoutPanelLyrics").Visible);
+				Assert.Equal("first line\r\nsecond line\r\n", ds.MusicLibrary.First(r => r.Title == "One").Lyrics);
+				using (MediaBox.ID3.Tag tag = new MediaBox.ID3.Tag(Path.Combine(folder, "1.mp3")))
+					Assert.Equal("first line\r\nsecond line\r\n", tag.Lyrics);
+			});
+		}
+
+		[Fact]
+		public void FindsRelatedMusicAndMoreFromTheSameArtistAndAlbum()
+		{
+			string folder = Songs();
+			UI.WithWindow(form =>
+			{
+				Scan(form, folder);
+				Show(form, "MusicLibrary", "Location", "Music");
+				DataGridView grid = Grid(form);
+				Select(grid, RowOf(grid, "Two"));
+				MenuClick(form, "contextMenuStrip1", "toolStripMenuItemFindRelated");
+				Assert.Equal(new[] { "Three" }, Column(grid, "SongTitle"));
+				Show(form, "MusicLibrary", "Location", "Music");
+				Select(grid, RowOf(grid, "One"));
+				MenuClick(form, "contextMenuStrip1", "findMoreFromTheSameArtistToolStripMenuItem");
+				Assert.Equal(new[] { "One" }, Column(grid, "SongTitle"));
+				MenuClick(form, "contextMenuStrip1", "findMoreFromTheSameAlbumToolStripMenuItem");
+				Assert.Equal(new[] { "One", "Two" }, Column(grid, "SongTitle").OrderBy(t => t));
+			});
+		}
+
+		[Fact]
+		public void InsertedVolumeMarksMissingFiles()
+		{
+			string folder = Songs();
+			UI.WithWindow(form =>
+			{
+				Scan(form, folder);
+				AddAll(form);
+				DataGridView playlist = Grid(form, "dgvPlaylist");
+				File.Delete((string)playlist.Rows[2].Cells["Path"].Value);
+				UI.SendVolume(UI.Get<MediaTools.DeviceVolumeMonitor>(form, "deviceMonitor"), form.Handle, 0x8000);
+				Assert.Equal("", playlist.Rows[0].ErrorText);
+				Assert.Equal(Media_Organizer.Properties.Resources.InsertLocation.Replace("location", "Music") + folder.Substring(0, 3), playlist.Rows[2].ErrorText);
+			});
+		}
+
+		[Fact]
+		public void ExitKeepsTheLast1000RecentSongsAndSaves()
+		{
+			string folder = Songs();
+			int oldest = 0, recentID = 0;
+			UI.WithWindow(form =>
+			{
+				MusicLibraryDS ds = Scan(form, folder);
+				MusicLibraryDS.PlaylistRow recent = (MusicLibraryDS.PlaylistRow)ds.Playlist.Select("GroupID = 2")[0];
+				recentID = recent.PlaylistID;
+				oldest = ds.PlaylistContent.AddPlaylistContentRow(recent, ds.MusicLibrary[0]).SortOrder;
+				for (int i = 1; i < 1005; i++)
+					ds.PlaylistContent.AddPlaylistContentRow(recent, ds.MusicLibrary[i % 3]);
+				UI.Get<ToolStripMenuItem>(form, "exitToolStripMenuItem").PerformClick();
+				Assert.True(form.IsDisposed);
+			});
+			MusicLibraryDS saved = new MusicLibraryDS();
+			saved.ReadXml(Path.Combine(Application.StartupPath, "musiclibrary.xml"));
+			MusicLibraryDS.PlaylistContentRow[] kept = (MusicLibraryDS.PlaylistContentRow[])saved.PlaylistContent.Select("PlaylistID = " + recentID);
+			Assert.Equal(1000, kept.Length);
+			Assert.Equal(oldest + 5, kept.Min(r => r.SortOrder));
+		}
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Data;
@@ -179,18 +178,9 @@ namespace Tests
 				List<string> events = new List<string>();
 				monitor.OnVolumeInserted += mask => events.Add("in " + mask);
 				monitor.OnVolumeRemoved += mask => events.Add("out " + mask);
-				foreach (int[] m in new[] { new[] { 0x8000, 2 }, new[] { 0x8004, 2 }, new[] { 0x8000, 5 } })
-				{
-					DeviceVolumeMonitor.DEV_BROADCAST_VOLUME volume = new DeviceVolumeMonitor.DEV_BROADCAST_VOLUME();
-					volume.dbcv_size = Marshal.SizeOf(volume);
-					volume.dbcv_devicetype = m[1];
-					volume.dbcv_unitmask = 0x10; // E:
-					IntPtr lParam = Marshal.AllocHGlobal(volume.dbcv_size);
-					Marshal.StructureToPtr(volume, lParam, false);
-					Message message = Message.Create(form.Handle, 0x0219, (IntPtr)m[0], lParam);
-					UI.Call(monitor, "WndProc", message);
-					Marshal.FreeHGlobal(lParam);
-				}
+				UI.SendVolume(monitor, form.Handle, 0x8000);
+				UI.SendVolume(monitor, form.Handle, 0x8004);
+				UI.SendVolume(monitor, form.Handle, 0x8000, 5); // not a volume
 				Assert.Equal(new[] { "in 16", "out 16" }, events.ToArray());
 				form.Dispose();
 			});

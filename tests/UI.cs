@@ -26,10 +26,15 @@ namespace Tests
 		private static List<string> unexpected = new List<string>();
 		private static BlockingCollection<Action> work = new BlockingCollection<Action>();
 
+		[System.Runtime.InteropServices.DllImport("libc")]
+		private static extern int mkdir(string path, int mode);
+
 		static UI()
 		{
 			Temp = Path.Combine(Path.GetTempPath(), "media-organizer-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id);
-			Directory.CreateDirectory(Path.Combine(Temp, "C:\\"));
+			Directory.CreateDirectory(Temp);
+			// the folder the program starts the browser in; made by libc, as MONO_IOMAP would turn the backslash
+			mkdir(Temp + "/C:\\", 0x1ed);
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Temp, "config"));
 			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Temp, "data"));
 			Environment.SetEnvironmentVariable("IEXPLORE_LOG", Path.Combine(Temp, "iexplore.log"));
@@ -157,6 +162,26 @@ namespace Tests
 			Assert.True(done.WaitOne(180000), "the window did not close");
 			if (error != null)
 				ExceptionDispatchInfo.Capture(error).Throw();
+		}
+
+		/// <summary>A WM_DEVICECHANGE message for drive E: handed to the monitor as the window would.</summary>
+		public static void SendVolume(MediaTools.DeviceVolumeMonitor monitor, IntPtr window, int deviceEvent, int deviceType = 2)
+		{
+			MediaTools.DeviceVolumeMonitor.DEV_BROADCAST_VOLUME volume = new MediaTools.DeviceVolumeMonitor.DEV_BROADCAST_VOLUME();
+			volume.dbcv_size = System.Runtime.InteropServices.Marshal.SizeOf(volume);
+			volume.dbcv_devicetype = deviceType;
+			volume.dbcv_unitmask = 0x10;
+			IntPtr lParam = System.Runtime.InteropServices.Marshal.AllocHGlobal(volume.dbcv_size);
+			System.Runtime.InteropServices.Marshal.StructureToPtr(volume, lParam, false);
+			Call(monitor, "WndProc", Message.Create(window, 0x0219, (IntPtr)deviceEvent, lParam));
+			System.Runtime.InteropServices.Marshal.FreeHGlobal(lParam);
+		}
+
+		/// <summary>Waits for the browser stand-in to be given an address containing the text.</summary>
+		public static void WaitForBrowser(string text)
+		{
+			string log = Path.Combine(Temp, "iexplore.log");
+			WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains(text));
 		}
 
 		/// <summary>Deletes the saved library, so the window starts with a new one.</summary>
