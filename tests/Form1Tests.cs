@@ -421,5 +421,101 @@ namespace Tests
 			Assert.Equal(1000, kept.Length);
 			Assert.Equal(oldest + 5, kept.Min(r => r.SortOrder));
 		}
+
+		[Fact]
+		public void LanguageItemsSwitchMessagesAndFilter()
+		{
+			string folder = Songs();
+			UI.WithWindow(form =>
+			{
+				Scan(form, folder);
+				UI.Get<ToolStripMenuItem>(form, "englishToolStripMenuItem").PerformClick();
+				Assert.StartsWith("(Album in ('", ((DataView)Grid(form).DataSource).RowFilter);
+				System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture, uiCulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+				try
+				{
+					UI.Get<ToolStripMenuItem>(form, "swedishToolStripMenuItem").PerformClick();
+					UI.Call(form, "timerSongCount_Tick", null, EventArgs.Empty);
+					Assert.Equal("3 filer i ditt bibliotek", Status(form));
+				}
+				finally
+				{
+					System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+					System.Threading.Thread.CurrentThread.CurrentUICulture = uiCulture;
+				}
+			});
+		}
+
+		[Fact]
+		public void HelpAboutAndLinksOpen()
+		{
+			UI.WithWindow(form =>
+			{
+				UI.Get<ToolStripButton>(form, "helpToolStripButton").PerformClick();
+				UI.WaitForBrowser("/org/support.htm");
+				UI.Get<ToolStripLabel>(form, "toolStripLabel1").PerformClick();
+				UI.Get<ToolStripMenuItem>(form, "purchaseFullVersionToolStripMenuItem").PerformClick();
+				UI.WaitForBrowser("/org/purchase.htm");
+				UI.Get<StatusStrip>(form, "statusStrip1").Items["toolStripStatusLabelAd"].PerformClick();
+				UI.WaitForBrowser("http://ads.example/search?q=");
+				string product = null;
+				UI.Answer(f => { product = UI.Find<Label>(f, "labelProductName").Text; UI.Click(f, "okButton"); });
+				UI.Get<ToolStripMenuItem>(form, "aboutToolStripMenuItem").PerformClick();
+				Assert.Equal("MP3 CD Organizer", product);
+			});
+		}
+
+		[Fact]
+		public void ActivationRefusesEveryKey()
+		{
+			UI.WithWindow(form =>
+			{
+				string trial = null, answer = null;
+				UI.Answer(f =>
+				{
+					trial = UI.Find<Label>(f, "labelTrial").Text;
+					UI.Find<TextBox>(f, "textBoxKey").Text = "AAAA-BBBB-CCCC-DDDD";
+					UI.Click(f, "buttonActivate");
+					UI.Click(f, "buttonClose");
+				});
+				UI.Answer(f => { answer = f.Text; f.DialogResult = DialogResult.OK; });
+				UI.Get<ToolStripMenuItem>(form, "activateToolStripMenuItem").PerformClick();
+				Assert.Equal("You have used 0 of 45 trial days.", trial);
+				Assert.Equal("Activate MP3 CD Organizer", answer);
+				Assert.False(MediaLibSec.Registration.GetInstance().IsRegistered);
+			});
+		}
+
+		[Fact]
+		public void UnhandledErrorShowsTheMessage()
+		{
+			UI.WithWindow(form =>
+			{
+				string caption = null;
+				UI.Answer(f => { caption = f.Text; f.DialogResult = DialogResult.OK; });
+				Type program = typeof(Form1).Assembly.GetType("Media_Organizer.Program");
+				program.GetMethod("Application_ThreadException", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(null, new object[] { null, new System.Threading.ThreadExceptionEventArgs(new Exception("boom")) });
+				Assert.Equal("Unhandled exception occured", caption);
+			});
+		}
+
+		[Fact]
+		public void UpdateCheckOffersTheDownload()
+		{
+			Media_Organizer.com.selnovel.www.Activation.NewestVersion = 101;
+			try
+			{
+				UI.WithWindow(form =>
+				{
+					UI.WaitForBrowser("/org/download.htm");
+					UI.WaitFor(() => !Media_Organizer.Properties.Settings.Default.FirstUse);
+				}, true, UI.Reply(DialogResult.Yes));
+			}
+			finally
+			{
+				Media_Organizer.com.selnovel.www.Activation.NewestVersion = 0;
+			}
+		}
 	}
 }

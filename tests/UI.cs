@@ -191,7 +191,7 @@ namespace Tests
 		}
 
 		/// <summary>Opens the main window, gets past the trial dialog, runs the body and closes the window.</summary>
-		public static void WithWindow(Action<Form1> body, bool newLibrary = true)
+		public static void WithWindow(Action<Form1> body, bool newLibrary = true, Action<Form> atStart = null)
 		{
 			if (newLibrary)
 				NewLibrary();
@@ -200,6 +200,8 @@ namespace Tests
 				answers.Clear();
 				unexpected.Clear();
 				Answer(f => Click(f, "buttonClose"));
+				if (atStart != null)
+					Answer(atStart);
 				Form1 form = new Form1();
 				System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer();
 				driver.Interval = 50;
@@ -236,7 +238,11 @@ namespace Tests
 					continue;
 				}
 				Action<Form> answer = answers.Dequeue();
-				f.BeginInvoke((MethodInvoker)(() => answer(f)));
+				f.BeginInvoke((MethodInvoker)(() =>
+				{
+					try { answer(f); }
+					catch (Exception e) { unexpected.Add("answer failed: " + e); f.DialogResult = DialogResult.Cancel; }
+				}));
 			}
 		}
 	}
