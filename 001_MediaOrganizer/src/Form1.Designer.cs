@@ -1108,6 +1108,7 @@ namespace Media_Organizer
 			this.splitContainer4.Panel1.Controls.Add(this.tableLayoutPanel2);
 			this.splitContainer4.Panel2.Controls.Add(this.webBrowser1);
 			this.splitContainer4.Panel2.Controls.Add(this.axWindowsMediaPlayer2);
+			this.splitContainer4.Size = new System.Drawing.Size(776, 326);
 			this.splitContainer4.SplitterDistance = 450;
 			// 
 			// splitContainer3
@@ -1116,6 +1117,7 @@ namespace Media_Organizer
 			this.splitContainer3.Name = "splitContainer3";
 			this.splitContainer3.Panel1.Controls.Add(this.dgLibrary);
 			this.splitContainer3.Panel1.Controls.Add(this.tableLayoutPanelLyrics);
+			this.splitContainer3.Size = new System.Drawing.Size(776, 300);
 			this.splitContainer3.Panel2Collapsed = true;
 			// 
 			// splitContainer2
@@ -1124,6 +1126,7 @@ namespace Media_Organizer
 			this.splitContainer2.Name = "splitContainer2";
 			this.splitContainer2.Panel1.Controls.Add(this.splitContainer3);
 			this.splitContainer2.Panel2.Controls.Add(this.splitContainer4);
+			this.splitContainer2.Size = new System.Drawing.Size(776, 630);
 			this.splitContainer2.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.splitContainer2.SplitterDistance = 300;
 			// 
@@ -1133,6 +1136,7 @@ namespace Media_Organizer
 			this.splitContainer1.Name = "splitContainer1";
 			this.splitContainer1.Panel1.Controls.Add(this.tabControl1);
 			this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
+			this.splitContainer1.Size = new System.Drawing.Size(1000, 630);
 			this.splitContainer1.SplitterDistance = 220;
 			// 
 			// toolStripContainer1
@@ -1141,8 +1145,8 @@ namespace Media_Organizer
 			this.toolStripContainer1.ContentPanel.Controls.Add(this.splitContainer1);
 			this.toolStripContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.toolStripContainer1.Name = "toolStripContainer1";
-			this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip1);
 			this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.menuStrip1);
+			this.toolStripContainer1.TopToolStripPanel.Controls.Add(this.toolStrip1);
 			// 
 			// timerSongCount
 			// 
