@@ -62,6 +62,17 @@ namespace Tests
 			UI.Click(f, "buttonAdd");
 		}
 
+		private static void RelatedToAbbaOnly(Form f)
+		{
+			ListBox conditions = UI.Find<ListBox>(f, "listBoxConditions");
+			while (conditions.Items.Count > 0)
+			{
+				conditions.SelectedIndex = 0;
+				UI.Click(f, "buttonRemove");
+			}
+			Condition(f, "Artist", "Related", "ABBA");
+		}
+
 		[Fact]
 		public void AutoPlaylistShowsMatchingSongs()
 		{
@@ -91,13 +102,7 @@ namespace Tests
 				UI.Get<TreeView>(form, "tvLibrary").SelectedNode = Form1Tests.Node(form, "AutoPlaylists", "Best");
 				UI.Answer(f =>
 				{
-					ListBox conditions = UI.Find<ListBox>(f, "listBoxConditions");
-					while (conditions.Items.Count > 0)
-					{
-						conditions.SelectedIndex = 0;
-						UI.Click(f, "buttonRemove");
-					}
-					Condition(f, "Artist", "Related", "ABBA");
+					RelatedToAbbaOnly(f);
 					UI.Find<ComboBox>(f, "comboBoxLengthType").SelectedItem = "minutes";
 					UI.Find<NumericUpDown>(f, "numericUpDownLength").Value = 0;
 					UI.Click(f, "buttonCancel");
@@ -106,13 +111,7 @@ namespace Tests
 				Assert.Equal(3, Form1Tests.Library(form).AutoPlaylistContent.Rows.Count);
 				UI.Answer(f =>
 				{
-					ListBox conditions = UI.Find<ListBox>(f, "listBoxConditions");
-					while (conditions.Items.Count > 0)
-					{
-						conditions.SelectedIndex = 0;
-						UI.Click(f, "buttonRemove");
-					}
-					Condition(f, "Artist", "Related", "ABBA");
+					RelatedToAbbaOnly(f);
 					UI.Click(f, "buttonOK");
 				});
 				Form1Tests.MenuClick(form, "contextMenuStrip2", "toolStripMenuItem1Edit");
@@ -147,6 +146,8 @@ namespace Tests
 				MusicLibraryDS.LyricsRow[] rows = (MusicLibraryDS.LyricsRow[])ds.Lyrics.Select("ID = " + song.ID);
 				Assert.Equal(new[] { "line one", "line two", "line three" }, rows.Select(r => r.Line));
 				Assert.True(rows[0].TimeStamp < rows[1].TimeStamp && rows[1].TimeStamp < rows[2].TimeStamp);
+				Form1Tests.Show(form, "AutoPlaylists", "Karaoke");
+				Assert.Equal(new[] { "One" }, Form1Tests.Column(grid, "SongTitle"));
 
 				string lrc = Path.Combine(UI.NewFolder(), "one.lrc");
 				UI.Answer(UI.Choose(lrc, "Save"));

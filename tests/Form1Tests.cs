@@ -173,8 +173,10 @@ namespace Tests
 				Show(form, "AutoPlaylists", "Most played");
 				Assert.Equal("Three", grid.Rows[0].Cells["SongTitle"].Value);
 				Show(form, "AutoPlaylists", "AutoRandom");
-				Assert.Equal(((DataView)grid.DataSource).Cast<DataRowView>().Select(r => (string)r["Artist"]).Distinct().Count(), grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SongArtist"].Value).Distinct().Count());
-				Assert.NotEqual("", ((DataView)grid.DataSource).RowFilter);
+				string filter = ((DataView)grid.DataSource).RowFilter;
+				Assert.StartsWith("Artist in ('", filter);
+				Assert.NotEmpty(Column(grid, "SongArtist"));
+				Assert.All(Column(grid, "SongArtist"), a => Assert.Contains("'" + a.Replace("'", "''") + "'", filter));
 				MusicLibraryDS.PlaylistRow recent = (MusicLibraryDS.PlaylistRow)ds.Playlist.Select("GroupID = 2")[0];
 				ds.PlaylistContent.AddPlaylistContentRow(recent, ds.MusicLibrary[1]);
 				ds.PlaylistContent.AddPlaylistContentRow(recent, ds.MusicLibrary[0]);
@@ -454,6 +456,7 @@ namespace Tests
 				UI.Get<ToolStripButton>(form, "helpToolStripButton").PerformClick();
 				UI.WaitForBrowser("/org/support.htm");
 				UI.Get<ToolStripLabel>(form, "toolStripLabel1").PerformClick();
+				UI.WaitForBrowser("www.vendor-site.example\n");
 				UI.Get<ToolStripMenuItem>(form, "purchaseFullVersionToolStripMenuItem").PerformClick();
 				UI.WaitForBrowser("/org/purchase.htm");
 				UI.Get<StatusStrip>(form, "statusStrip1").Items["toolStripStatusLabelAd"].PerformClick();
