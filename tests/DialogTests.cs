@@ -117,6 +117,13 @@ namespace Tests
 				Form1Tests.MenuClick(form, "contextMenuStrip2", "toolStripMenuItem1Edit");
 				Form1Tests.Show(form, "AutoPlaylists", "Best");
 				Assert.Equal(new[] { "Three", "Three", "Three" }, Form1Tests.Column(Form1Tests.Grid(form), "SongTitle"));
+
+				TreeView tree = UI.Get<TreeView>(form, "tvLibrary");
+				tree.SelectedNode = Form1Tests.Node(form, "AutoPlaylists", "Best");
+				UI.Answer(UI.Reply(DialogResult.Yes));
+				UI.Call(form, "tvLibrary_KeyUp", tree, new KeyEventArgs(Keys.Delete));
+				Assert.Equal(0, Form1Tests.Library(form).AutoPlaylist.Rows.Count + Form1Tests.Library(form).AutoPlaylistContent.Rows.Count);
+				Assert.DoesNotContain("Best", Form1Tests.Node(form, "AutoPlaylists").Nodes.Cast<TreeNode>().Select(n => n.Text));
 			});
 		}
 

@@ -232,6 +232,10 @@ namespace Tests
 				Select(playlist, 0);
 				UI.Get<ToolStripButton>(form, "toolStripButtonDelOne").PerformClick();
 				Assert.Equal(4, playlist.Rows.Count);
+				Show(form, "Playlists", "Default playlist");
+				Assert.Equal(0, playlist.Rows.Count);
+				Show(form, "Playlists", "Party");
+				Assert.Equal(4, playlist.Rows.Count);
 				UI.Get<ToolStripButton>(form, "toolStripButtonClearPlaylist").PerformClick();
 				Assert.Equal(0, playlist.Rows.Count);
 				Assert.Equal(7, ds.PlaylistContent.Rows.Count + ds.Playlist.Rows.Count);
