@@ -90,11 +90,6 @@ namespace Data
 			{
 				return (TRow)Activator.CreateInstance(typeof(TRow), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { builder }, null);
 			}
-
-			protected override DataTable CreateInstance()
-			{
-				return new DataTable(TableName);
-			}
 		}
 
 		public class Row : DataRow
