@@ -38,7 +38,9 @@ namespace MediaTools
 
 		private void Copy(List<string> paths, string folder)
 		{
-			listener.FileCopied(paths.Count, paths.Count == 0);
+			// cleared before the listener hears that the copy is finished
+			bRunning = paths.Count > 0;
+			listener.FileCopied(paths.Count, !bRunning);
 			for (int i = 0; i < paths.Count; i++)
 			{
 				try
@@ -50,11 +52,9 @@ namespace MediaTools
 				catch (Exception)
 				{
 				}
-				if (i == paths.Count - 1)
-					bRunning = false;
-				listener.FileCopied(-1, i == paths.Count - 1);
+				bRunning = i < paths.Count - 1;
+				listener.FileCopied(-1, !bRunning);
 			}
-			bRunning = false;
 		}
 	}
 }

@@ -18,6 +18,13 @@ namespace MediaTools
 			public string path;
 			public MusicLibraryDS.LocationRow location;
 			public MusicLibraryDS.MusicLibraryRow[] rows; // rows to check, on a rescan
+
+			public ScanJob(string path, MusicLibraryDS.LocationRow location, MusicLibraryDS.MusicLibraryRow[] rows)
+			{
+				this.path = path;
+				this.location = location;
+				this.rows = rows;
+			}
 		}
 
 		private IMediaListener listener;
@@ -36,26 +43,18 @@ namespace MediaTools
 			worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
 
 			// fixed and network drives are rescanned at every start
+			RememberLibraryPaths();
 			foreach (MusicLibraryDS.LocationRow row in musicDS.Location)
 			{
 				if (row.Modifiable)
-				{
-					ScanJob job = new ScanJob();
-					job.path = row.Path;
-					job.location = row;
-					job.rows = (MusicLibraryDS.MusicLibraryRow[])musicDS.MusicLibrary.Select("LocationID = " + row.LocationID);
-					Queue(job);
-				}
+					Queue(new ScanJob(row.Path, row, (MusicLibraryDS.MusicLibraryRow[])musicDS.MusicLibrary.Select("LocationID = " + row.LocationID)));
 			}
 		}
 
 		public void AddLocation(string path, MusicLibraryDS.LocationRow locationRow)
 		{
-			ScanJob job = new ScanJob();
-			job.path = path;
-			job.location = locationRow;
-			job.rows = new MusicLibraryDS.MusicLibraryRow[0];
-			Queue(job);
+			RememberLibraryPaths();
+			Queue(new ScanJob(path, locationRow, new MusicLibraryDS.MusicLibraryRow[0]));
 		}
 
 		public void StopScan()
@@ -65,13 +64,20 @@ namespace MediaTools
 			worker.CancelAsync();
 		}
 
+		/// <summary>The library's paths are read on the caller's thread, before its scans are queued.</summary>
+		private void RememberLibraryPaths()
+		{
+			lock (jobs)
+			{
+				foreach (MusicLibraryDS.MusicLibraryRow row in musicDS.MusicLibrary)
+					knownPaths.Add(row.Path);
+			}
+		}
+
 		private void Queue(ScanJob job)
 		{
 			lock (jobs)
 			{
-				// the library's paths are read here, on the caller's thread
-				foreach (MusicLibraryDS.MusicLibraryRow row in musicDS.MusicLibrary)
-					knownPaths.Add(row.Path);
 				jobs.Enqueue(job);
 				if (!worker.IsBusy)
 					worker.RunWorkerAsync();
