@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Data;
@@ -55,6 +56,7 @@ namespace Tests
 	{
 		static MediaToolsTests()
 		{
+			// sets up the test folder and points the online library stand-in at it
 			UI.NewFolder();
 		}
 
@@ -165,7 +167,7 @@ namespace Tests
 			listener.WaitFor(4, 10);
 			Assert.Equal(new[] { "3", "-1", "-1", "-1 finished" }, listener.calls.ToArray());
 			Assert.False(copy.IsRunning);
-			Assert.Equal(new[] { "a.mp3", "b.mp3" }, Array.ConvertAll(new DirectoryInfo(to).GetFiles("*.mp3"), f => f.Name).OrderBy());
+			Assert.Equal(new[] { "a.mp3", "b.mp3" }, new DirectoryInfo(to).GetFiles("*.mp3").Select(f => f.Name).OrderBy(n => n));
 		}
 
 		[Fact]
@@ -204,15 +206,6 @@ namespace Tests
 			Assert.Equal(3, Song(read, "Three", "x", "", "", "").ID);
 			read.Location.RemoveLocationRow(read.Location[0]);
 			Assert.Equal(0, read.MusicLibrary.Rows.Count + read.PlaylistContent.Rows.Count + read.Lyrics.Rows.Count);
-		}
-	}
-
-	static class Sorting
-	{
-		public static string[] OrderBy(this string[] values)
-		{
-			Array.Sort(values);
-			return values;
 		}
 	}
 }
