@@ -62,7 +62,7 @@ namespace Tests
 			UI.Click(f, "buttonAdd");
 		}
 
-		private static void RelatedToAbbaOnly(Form f)
+		private static void RelatedOnly(Form f, string artist)
 		{
 			ListBox conditions = UI.Find<ListBox>(f, "listBoxConditions");
 			while (conditions.Items.Count > 0)
@@ -70,7 +70,7 @@ namespace Tests
 				conditions.SelectedIndex = 0;
 				UI.Click(f, "buttonRemove");
 			}
-			Condition(f, "Artist", "Related", "ABBA");
+			Condition(f, "Artist", "Related", artist);
 		}
 
 		[Fact]
@@ -93,6 +93,8 @@ namespace Tests
 					UI.Click(f, "buttonOK");
 				});
 				UI.Get<ToolStripButton>(form, "toolStripButtonAutoPlaylist").PerformClick();
+				UI.Call(form, "LoadTree");
+				Assert.Single(Form1Tests.Node(form, "AutoPlaylists").Nodes.Cast<TreeNode>(), n => n.Text == "Best");
 				Form1Tests.Show(form, "AutoPlaylists", "Best");
 				string[] titles = Form1Tests.Column(Form1Tests.Grid(form), "SongTitle");
 				Assert.Equal(3, titles.Length);
@@ -102,16 +104,25 @@ namespace Tests
 				UI.Get<TreeView>(form, "tvLibrary").SelectedNode = Form1Tests.Node(form, "AutoPlaylists", "Best");
 				UI.Answer(f =>
 				{
-					RelatedToAbbaOnly(f);
+					RelatedOnly(f, "ABBA");
 					UI.Find<ComboBox>(f, "comboBoxLengthType").SelectedItem = "minutes";
 					UI.Find<NumericUpDown>(f, "numericUpDownLength").Value = 0;
 					UI.Click(f, "buttonCancel");
 				});
 				Form1Tests.MenuClick(form, "contextMenuStrip2", "toolStripMenuItem1Edit");
 				Assert.Equal(3, Form1Tests.Library(form).AutoPlaylistContent.Rows.Count);
+				// an artist the catalog doesn't know is related to no song: the grid is left as it was
 				UI.Answer(f =>
 				{
-					RelatedToAbbaOnly(f);
+					RelatedOnly(f, "ZZ Top");
+					UI.Click(f, "buttonOK");
+				});
+				Form1Tests.MenuClick(form, "contextMenuStrip2", "toolStripMenuItem1Edit");
+				Form1Tests.Show(form, "AutoPlaylists", "Best");
+				Assert.Equal(titles, Form1Tests.Column(Form1Tests.Grid(form), "SongTitle"));
+				UI.Answer(f =>
+				{
+					RelatedOnly(f, "ABBA");
 					UI.Click(f, "buttonOK");
 				});
 				Form1Tests.MenuClick(form, "contextMenuStrip2", "toolStripMenuItem1Edit");
@@ -157,9 +168,15 @@ namespace Tests
 				Assert.Equal(new[] { "One" }, Form1Tests.Column(grid, "SongTitle"));
 
 				string lrc = Path.Combine(UI.NewFolder(), "one.lrc");
+				TimeSpan first = rows[0].TimeStamp;
+				rows[0].TimeStamp = new TimeSpan(0, 1, 1, 5, 250);
 				UI.Answer(UI.Choose(lrc, "Save"));
 				UI.Get<ToolStripButton>(form, "toolStripButtonSaveKaraokeAsLrc").PerformClick();
-				Assert.Equal(new[] { "[ti:One]", "[ar:O'Brien]", "[al:Gold]", "[by:MP3 CD Organizer]", "[0:0]line one", "[0:0]line two", "[0:0]line three" }, File.ReadAllLines(lrc));
+				rows[0].TimeStamp = first;
+				string[] saved = File.ReadAllLines(lrc);
+				Assert.Equal(new[] { "[ti:One]", "[ar:O'Brien]", "[al:Gold]", "[by:MP3 CD Organizer]", "[61:05.25]line one" }, saved.Take(4).Concat(saved.Skip(6)));
+				Assert.Matches(@"^\[00:\d\d\.\d\d\]line two$", saved[4]);
+				Assert.Matches(@"^\[00:\d\d\.\d\d\]line three$", saved[5]);
 
 				UI.Get<ToolStripButton>(form, "toolStripButtonShowKaraoke").Checked = true;
 				DataGridView playlist = Form1Tests.Grid(form, "dgvPlaylist");
@@ -170,6 +187,8 @@ namespace Tests
 				UI.Answer(UI.Reply(DialogResult.Yes));
 				UI.Get<ToolStripButton>(form, "toolStripButtonRemoveSyncLyrics").PerformClick();
 				Assert.Equal(0, ds.Lyrics.Rows.Count);
+				UI.Call(form, "timerLyrics_Tick", null, EventArgs.Empty);
+				Assert.Equal("", karaoke.CurrentLine);
 			});
 		}
 

@@ -94,6 +94,7 @@ namespace Tests
 			{
 				MusicLibraryDS ds = Scan(form, folder);
 				Assert.Equal(new[] { "One", "Three", "Two" }, ds.MusicLibrary.Select(r => r.Title).OrderBy(t => t));
+				Assert.Equal(new[] { "One", "Three", "Two" }, Column(Grid(form), "SongTitle").OrderBy(t => t));
 				Assert.Equal("Music", Node(form, "MusicLibrary", "Location").Nodes[0].Text);
 				Assert.Equal(new[] { "A", "B", "O" }, Node(form, "MusicLibrary", "Artist").Nodes.Cast<TreeNode>().Select(n => n.Text));
 				Assert.Equal("Boney M.", Node(form, "MusicLibrary", "Artist", "B").Nodes[0].Text);
@@ -102,6 +103,7 @@ namespace Tests
 			UI.WithWindow(form =>
 			{
 				Assert.Equal(3, Library(form).MusicLibrary.Rows.Count);
+				Assert.Equal(3, Grid(form).Rows.Count);
 				Assert.Equal("3" + Media_Organizer.Properties.Resources.FilesInYourLibrary, Status(form));
 				Assert.Equal(new[] { "1978", "1999" }, Node(form, "MusicLibrary", "Year").Nodes.Cast<TreeNode>().Select(n => n.Text));
 			}, false);
@@ -170,8 +172,11 @@ namespace Tests
 				Show(form, "AutoPlaylists", "Random");
 				Assert.Equal(100, grid.Rows.Count);
 				ds.MusicLibrary.Select("Title = 'Three'")[0]["TimesPlayed"] = 5;
+				for (int i = 0; i < 100; i++)
+					ds.MusicLibrary.AddMusicLibraryRow(ds.Location[0], "Extra", "Extra", "Extra", "Rock", "2000", "/extra" + i + ".mp3", 0, "", 1000, 0, TimeSpan.FromSeconds(1));
 				Show(form, "AutoPlaylists", "Most played");
 				Assert.Equal("Three", grid.Rows[0].Cells["SongTitle"].Value);
+				Assert.Equal(100, grid.Rows.Count);
 				Show(form, "AutoPlaylists", "AutoRandom");
 				string filter = ((DataView)grid.DataSource).RowFilter;
 				Assert.StartsWith("Artist in ('", filter);

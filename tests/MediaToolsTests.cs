@@ -143,9 +143,16 @@ namespace Tests
 
 			File.Delete(two);
 			listener.calls.Clear();
-			new MediaScanner(listener, ds);
+			MediaScanner scanner = new MediaScanner(listener, ds);
 			listener.WaitFor(2, 20);
 			Assert.Equal(new[] { "remove Two", "finished" }, listener.calls.ToArray());
+
+			// the location removed and its folder added again: its song is added again
+			ds.Location.RemoveLocationRow(location);
+			listener.calls.Clear();
+			scanner.AddLocation(folder, ds.Location.AddLocationRow("Music", folder, true));
+			listener.WaitFor(2, 20);
+			Assert.Equal(new[] { "add One/Abba/Gold/Pop/1992/2", "finished" }, listener.calls.ToArray());
 		}
 
 		[Fact]

@@ -71,10 +71,8 @@ namespace Media_Organizer
                             r2["Duration"] = r["Duration"];
                             r2["LocationID"] = r["LocationID"];
                             t.Rows.Add(r2);
-                            // The check comes after the add, with a post-increment, so at most 102
-                            // rows are copied. Row 102 is added and then 101 > 100 breaks the
-                            // loop.
-                            if (nCount++ > 100)
+                            // At most 100 rows are copied.
+                            if (++nCount >= 100)
                                 break;
                         }
 
@@ -271,7 +269,7 @@ namespace Media_Organizer
                     string strArtist = MediaTools.Amazon.GetRelatedArtistString(r.Expression);
                     // A Related condition that returns an empty string adds nothing to its group.
                     // If it was the only condition for that Property, the stored value stays null
-                    // and the group becomes "()".
+                    // and the group matches no song.
                     if (strArtist.Length > 0)
                     {
                         if (str != null)
@@ -299,7 +297,7 @@ namespace Media_Organizer
             {
                 if (strFilter.Length > 0)
                     strFilter += " AND ";
-                strFilter += "(" + d.Value + ")";
+                strFilter += "(" + (d.Value ?? "1 = 0") + ")";
             }
             // "Random" isn't a column, so it is cleared before being used as a DataView sort. The
             // random order comes from the picks below.

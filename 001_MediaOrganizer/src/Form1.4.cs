@@ -348,7 +348,7 @@ namespace Media_Organizer
         private void toolStripButtonSaveKaraokeAsLrc_Click(object sender, EventArgs e)
         {
             MusicLibraryDS.MusicLibraryRow mlrow = (MusicLibraryDS.MusicLibraryRow)textBoxLyrics.Tag;
-            MusicLibraryDS.LyricsRow[] rows = (MusicLibraryDS.LyricsRow[])musicLibraryDS.Lyrics.Select("ID = " + mlrow.ID);
+            MusicLibraryDS.LyricsRow[] rows = (MusicLibraryDS.LyricsRow[])musicLibraryDS.Lyrics.Select("ID = " + mlrow.ID, "TimeStamp");
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Lyrics Files (*.lrc)|*.lrc";
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
@@ -361,10 +361,8 @@ namespace Media_Organizer
                     sw.WriteLine("[by:MP3 CD Organizer]");
                     foreach (MusicLibraryDS.LyricsRow row in rows)
                     {
-                        // Minutes and Seconds are TimeSpan components, written without padding or
-                        // fractions. 1 min 5 s is written "[1:5]", and any hours are dropped.
-                        // Lines are written in the order Select returns them.
-                        sw.Write("[" + row.TimeStamp.Minutes+ ":" + row.TimeStamp.Seconds + "]");
+                        // [mm:ss.xx], the minutes counted from the whole time span: 1 h 1 min 5 s is "[61:05.00]".
+                        sw.Write("[" + ((int)row.TimeStamp.TotalMinutes).ToString("00") + ":" + row.TimeStamp.Seconds.ToString("00") + "." + (row.TimeStamp.Milliseconds / 10).ToString("00") + "]");
                         sw.WriteLine(row.Line);
                     }
                 }

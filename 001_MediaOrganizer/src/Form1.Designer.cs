@@ -191,6 +191,7 @@ namespace Media_Organizer
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
 			this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
 			this.musicLibraryDS = new Data.MusicLibraryDS();
+			this.musicLibraryBindingSource = new System.Windows.Forms.BindingSource(this.components);
 			this.SuspendLayout();
 			// 
 			// fileToolStripMenuItem
@@ -825,6 +826,7 @@ namespace Media_Organizer
 			this.Location,
 			this.LocationID});
 			this.dgLibrary.ContextMenuStrip = this.contextMenuStrip1;
+			this.dgLibrary.DataSource = this.musicLibraryBindingSource;
 			this.dgLibrary.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dgLibrary.Name = "dgLibrary";
 			this.dgLibrary.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
@@ -1166,6 +1168,11 @@ namespace Media_Organizer
 			// saveFileDialog1
 			// 
 			this.saveFileDialog1.Filter = "Playlist (*.m3u)|*.m3u|All files (*.*)|*.*";
+			// 
+			// musicLibraryBindingSource
+			// 
+			this.musicLibraryBindingSource.DataMember = "MusicLibrary";
+			this.musicLibraryBindingSource.DataSource = this.musicLibraryDS;
 			// 
 			// musicLibraryDS
 			// 

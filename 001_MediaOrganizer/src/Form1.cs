@@ -180,6 +180,7 @@ namespace Media_Organizer
         private System.Windows.Forms.ToolStripMenuItem importToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem fromPreviousVersionToolStripMenuItem;
         private Data.MusicLibraryDS musicLibraryDS;
+        private System.Windows.Forms.BindingSource musicLibraryBindingSource;
         private System.Windows.Forms.ToolStripButton toolStripButtonSaveKaraokeAsLrc;
         private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.TabPage tabPage3;
@@ -420,6 +421,8 @@ namespace Media_Organizer
                 }
             }
 
+            while (tvLibrary.Nodes["AutoPlaylists"].Nodes.ContainsKey("AutoPlaylist"))
+                tvLibrary.Nodes["AutoPlaylists"].Nodes.RemoveByKey("AutoPlaylist");
             foreach (MusicLibraryDS.AutoPlaylistRow row in musicLibraryDS.AutoPlaylist)
             {
                 TreeNode tn = new TreeNode(row.Name);

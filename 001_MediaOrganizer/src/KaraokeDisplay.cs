@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using Data;
 
@@ -37,7 +38,7 @@ namespace Media_Organizer
 
 		/// <summary>
 		/// The player's position in seconds: the last line stamped at or before it becomes the
-		/// current line, and the one after it the next line.
+		/// current line, and the one after it the next line. Rows no longer in the table are passed over.
 		/// </summary>
 		public int Position
 		{
@@ -45,6 +46,7 @@ namespace Media_Organizer
 			{
 				if (lyricRows == null)
 					return;
+				lyricRows = Array.FindAll(lyricRows, r => r.RowState != DataRowState.Detached && r.RowState != DataRowState.Deleted);
 				int current = -1;
 				for (int i = 0; i < lyricRows.Length; i++)
 				{

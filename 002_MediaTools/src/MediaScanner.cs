@@ -64,11 +64,12 @@ namespace MediaTools
 			worker.CancelAsync();
 		}
 
-		/// <summary>The library's paths are read on the caller's thread, before its scans are queued.</summary>
+		/// <summary>The known paths become the library's paths, read on the caller's thread before its scans are queued.</summary>
 		private void RememberLibraryPaths()
 		{
 			lock (jobs)
 			{
+				knownPaths.Clear();
 				foreach (MusicLibraryDS.MusicLibraryRow row in musicDS.MusicLibrary)
 					knownPaths.Add(row.Path);
 			}
