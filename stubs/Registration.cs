@@ -1,6 +1,7 @@
 // Stand-in for the MediaLibSec licence library and its activation server: never registered,
 // every activation key refused. The trial days are counted from the first start, recorded on
-// first use in the user's application-data folder.
+// first use in the user's application-data folder; a record that is no date, or a later one, counts
+// as a trial past its days.
 using System;
 using System.Globalization;
 using System.IO;
@@ -15,12 +16,15 @@ namespace MediaLibSec
 		private Registration()
 		{
 			string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MediaLibSec", "firstuse.txt");
-			if (!File.Exists(file) || !DateTime.TryParse(File.ReadAllText(file).Trim(), CultureInfo.InvariantCulture, DateTimeStyles.None, out firstUse))
+			if (!File.Exists(file))
 			{
 				firstUse = DateTime.Today;
 				Directory.CreateDirectory(Path.GetDirectoryName(file));
 				File.WriteAllText(file, firstUse.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
 			}
+			// only a missing file starts a trial: one that holds no date, or a later one, counts as past its days
+			else if (!DateTime.TryParse(File.ReadAllText(file).Trim(), CultureInfo.InvariantCulture, DateTimeStyles.None, out firstUse) || firstUse > DateTime.Today)
+				firstUse = DateTime.MinValue;
 		}
 
 		public static Registration GetInstance()

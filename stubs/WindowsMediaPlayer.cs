@@ -1,6 +1,8 @@
 // Stand-in for the Windows Media Player control (WMPLib and AxWMPLib): keeps a playlist and the
 // current media, and a position that runs with the clock while playing. It plays no sound.
-// PlayStateChange is posted after the call that caused it returns, as the real control's events arrive.
+// A media ends at its length read from the file, then the list's next item plays, or after the last
+// the player stops. PlayStateChange is posted after the call that caused it returns, as the real
+// control's events arrive.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -75,9 +77,31 @@ namespace AxWMPLib
 		private class Media : IWMPMedia
 		{
 			private string url;
+			private double? length;
 			public Media(string url) { this.url = url; }
 			public string sourceURL { get { return url; } }
 			public bool get_isIdentical(IWMPMedia pIWMPMedia) { return ReferenceEquals(this, pIWMPMedia); }
+
+			/// <summary>The length in seconds, read from the file when first asked; 0 when it can't be read.</summary>
+			public double Length
+			{
+				get
+				{
+					if (length == null)
+					{
+						try
+						{
+							using (TagLib.File file = TagLib.File.Create(url))
+								length = file.Properties.Duration.TotalSeconds;
+						}
+						catch (Exception)
+						{
+							length = 0;
+						}
+					}
+					return length.Value;
+				}
+			}
 		}
 
 		private class Playlist : IWMPPlaylist
@@ -104,9 +128,16 @@ namespace AxWMPLib
 		private WMPPlayState state = WMPPlayState.wmppsStopped;
 		private double startPosition;
 		private Stopwatch clock = new Stopwatch();
+		private Timer endCheck = new Timer();
 
 		public event _WMPOCXEvents_PlayStateChangeEventHandler PlayStateChange;
 		public event _WMPOCXEvents_PositionChangeEventHandler PositionChange;
+
+		public AxWindowsMediaPlayer()
+		{
+			endCheck.Interval = 100;
+			endCheck.Tick += new EventHandler(endCheck_Tick);
+		}
 
 		public IWMPPlaylist currentPlaylist { get { return playlist; } }
 		public IWMPControls Ctlcontrols { get { return this; } }
@@ -134,11 +165,13 @@ namespace AxWMPLib
 				currentMedia = playlist.items[0];
 			}
 			clock.Start();
+			endCheck.Start();
 			SetState(WMPPlayState.wmppsPlaying);
 		}
 
 		public void stop()
 		{
+			endCheck.Stop();
 			clock.Reset();
 			startPosition = 0;
 			SetState(WMPPlayState.wmppsStopped);
@@ -158,6 +191,30 @@ namespace AxWMPLib
 				if (PositionChange != null)
 					PositionChange(this, new _WMPOCXEvents_PositionChangeEvent(old, value));
 			}
+		}
+
+		/// <summary>Once the position passes the media's length, the list's next item plays, or the player stops after the last.</summary>
+		private void endCheck_Tick(object sender, EventArgs e)
+		{
+			Media playing = media as Media;
+			if (playing == null || playing.Length <= 0 || currentPosition < playing.Length)
+				return;
+			SetState(WMPPlayState.wmppsMediaEnded);
+			int next = playlist.items.IndexOf(media) + 1;
+			if (next < playlist.count)
+			{
+				currentMedia = playlist.items[next];
+				play();
+			}
+			else
+				stop();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				endCheck.Dispose();
+			base.Dispose(disposing);
 		}
 
 		private void SetState(WMPPlayState newState)

@@ -286,21 +286,31 @@ namespace Tests
 		[Fact]
 		public void PlayingASongCountsItAndShowsItsPage()
 		{
-			string folder = Songs();
+			string folder = UI.NewFolder();
+			UI.MakeMp3(folder, "1.mp3", "One", "O'Brien", "Gold", "Pop", "1999", 38);
+			UI.MakeMp3(folder, "2.mp3", "Two", "ABBA", "Gold", "Rock", "1999", 38);
 			UI.WithWindow(form =>
 			{
-				MusicLibraryDS ds = Scan(form, folder);
+				MusicLibraryDS ds = Scan(form, folder, 2);
 				AddAll(form);
 				DataGridView playlist = Grid(form, "dgvPlaylist");
-				UI.Call(form, "dgvPlaylist_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 1));
+				AxWMPLib.AxWindowsMediaPlayer player = UI.Get<AxWMPLib.AxWindowsMediaPlayer>(form, "axWindowsMediaPlayer2");
+				UI.Call(form, "dgvPlaylist_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
 				MusicLibraryDS.PlaylistRow recent = (MusicLibraryDS.PlaylistRow)ds.Playlist.Select("GroupID = 2")[0];
 				UI.WaitFor(() => ds.PlaylistContent.Select("PlaylistID = " + recent.PlaylistID).Length == 1);
-				MusicLibraryDS.MusicLibraryRow song = ds.MusicLibrary.First(r => r.ID == (int)playlist.Rows[1].Cells["ID"].Value);
+				MusicLibraryDS.MusicLibraryRow song = ds.MusicLibrary.First(r => r.ID == (int)playlist.Rows[0].Cells["ID"].Value);
 				Assert.Equal(1, song.TimesPlayed);
+				Assert.True(playlist.Rows[0].Selected);
+				Assert.Equal(0, recent.CurrentItem);
+				Assert.Contains(song.Genre, UI.Get<StatusStrip>(form, "statusStrip1").Items["toolStripStatusLabelAd"].Text);
+				Assert.Equal(Column(playlist, "Path"), Enumerable.Range(0, 2).Select(i => player.currentPlaylist[i].sourceURL));
+
+				// the first song ends after its second and the next one plays, then the player stops
+				UI.WaitFor(() => ds.PlaylistContent.Select("PlaylistID = " + recent.PlaylistID).Length == 2);
 				Assert.True(playlist.Rows[1].Selected);
 				Assert.Equal(1, recent.CurrentItem);
-				Assert.Contains(song.Genre, UI.Get<StatusStrip>(form, "statusStrip1").Items["toolStripStatusLabelAd"].Text);
-				Assert.Equal(Column(playlist, "Path"), Enumerable.Range(0, 3).Select(i => UI.Get<AxWMPLib.AxWindowsMediaPlayer>(form, "axWindowsMediaPlayer2").currentPlaylist[i].sourceURL));
+				Assert.Equal(1, ds.MusicLibrary.First(r => r.ID == (int)playlist.Rows[1].Cells["ID"].Value).TimesPlayed);
+				UI.WaitFor(() => player.playState == WMPLib.WMPPlayState.wmppsStopped);
 			});
 		}
 
