@@ -103,7 +103,7 @@ namespace Tests
 			UI.WithWindow(form =>
 			{
 				Assert.Equal(3, Library(form).MusicLibrary.Rows.Count);
-				Assert.Equal(3, Grid(form).Rows.Count);
+				Assert.Equal(new[] { 3, 10 }, new[] { Grid(form).Rows.Count, Grid(form).Columns.Count });
 				Assert.Equal("3" + Media_Organizer.Properties.Resources.FilesInYourLibrary, Status(form));
 				Assert.Equal(new[] { "1978", "1999" }, Node(form, "MusicLibrary", "Year").Nodes.Cast<TreeNode>().Select(n => n.Text));
 			}, false);

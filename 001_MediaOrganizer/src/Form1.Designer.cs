@@ -814,6 +814,7 @@ namespace Media_Organizer
 			// dgLibrary
 			// 
 			this.dgLibrary.AllowUserToAddRows = false;
+			this.dgLibrary.AutoGenerateColumns = false;
 			this.dgLibrary.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 			this.SongID,
 			this.SongTitle,
