@@ -62,7 +62,7 @@ namespace Tests
 			UI.Click(f, "buttonAdd");
 		}
 
-		private static void RelatedOnly(Form f, string artist)
+		private static void Only(Form f, string property, string condition, string expression)
 		{
 			ListBox conditions = UI.Find<ListBox>(f, "listBoxConditions");
 			while (conditions.Items.Count > 0)
@@ -70,7 +70,7 @@ namespace Tests
 				conditions.SelectedIndex = 0;
 				UI.Click(f, "buttonRemove");
 			}
-			Condition(f, "Artist", "Related", artist);
+			Condition(f, property, condition, expression);
 		}
 
 		[Fact]
@@ -78,7 +78,7 @@ namespace Tests
 		{
 			string folder = Form1Tests.Songs();
 			UI.MakeMp3(folder, "4.mp3", "Four", "ABBA", "Arrival", "Pop", "1999");
-			UI.MakeMp3(folder, "5.mp3", "Five", "ABBA", "Arrival", "Jazz", "1999");
+			UI.MakeMp3(folder, "5.mp3", "Five", "ABBA", "Arrival", "Jazz", "1999", 30);
 			UI.WithWindow(form =>
 			{
 				Form1Tests.Scan(form, folder, 5);
@@ -104,7 +104,7 @@ namespace Tests
 				UI.Get<TreeView>(form, "tvLibrary").SelectedNode = Form1Tests.Node(form, "AutoPlaylists", "Best");
 				UI.Answer(f =>
 				{
-					RelatedOnly(f, "ABBA");
+					Only(f, "Artist", "Related", "ABBA");
 					UI.Find<ComboBox>(f, "comboBoxLengthType").SelectedItem = "minutes";
 					UI.Find<NumericUpDown>(f, "numericUpDownLength").Value = 0;
 					UI.Click(f, "buttonCancel");
@@ -114,7 +114,7 @@ namespace Tests
 				// an artist the catalog doesn't know is related to no song: the grid is left as it was
 				UI.Answer(f =>
 				{
-					RelatedOnly(f, "ZZ Top");
+					Only(f, "Artist", "Related", "ZZ Top");
 					UI.Click(f, "buttonOK");
 				});
 				Form1Tests.MenuClick(form, "contextMenuStrip2", "toolStripMenuItem1Edit");
@@ -122,7 +122,17 @@ namespace Tests
 				Assert.Equal(titles, Form1Tests.Column(Form1Tests.Grid(form), "SongTitle"));
 				UI.Answer(f =>
 				{
-					RelatedOnly(f, "ABBA");
+					Only(f, "Artist", "Related", "ABBA");
+					UI.Click(f, "buttonOK");
+				});
+				Form1Tests.MenuClick(form, "contextMenuStrip2", "toolStripMenuItem1Edit");
+				Form1Tests.Show(form, "AutoPlaylists", "Best");
+				Assert.Equal(new[] { "Three", "Three", "Three" }, Form1Tests.Column(Form1Tests.Grid(form), "SongTitle"));
+				// songs of no length never fill minutes: the grid is left as it was
+				UI.Answer(f =>
+				{
+					Only(f, "Genre", "=", "Jazz");
+					UI.Find<ComboBox>(f, "comboBoxLengthType").SelectedItem = "minutes";
 					UI.Click(f, "buttonOK");
 				});
 				Form1Tests.MenuClick(form, "contextMenuStrip2", "toolStripMenuItem1Edit");

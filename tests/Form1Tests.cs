@@ -246,6 +246,8 @@ namespace Tests
 				Assert.Equal(7, ds.PlaylistContent.Rows.Count + ds.Playlist.Rows.Count);
 
 				TreeView tree = UI.Get<TreeView>(form, "tvLibrary");
+				tree.SelectedNode = null;
+				UI.Call(form, "tvLibrary_KeyUp", tree, new KeyEventArgs(Keys.Delete));
 				tree.SelectedNode = Node(form, "Playlists", "Default playlist");
 				UI.Answer(UI.Reply(DialogResult.OK));
 				UI.Call(form, "tvLibrary_KeyUp", tree, new KeyEventArgs(Keys.Delete));
@@ -295,6 +297,8 @@ namespace Tests
 				AddAll(form);
 				DataGridView playlist = Grid(form, "dgvPlaylist");
 				AxWMPLib.AxWindowsMediaPlayer player = UI.Get<AxWMPLib.AxWindowsMediaPlayer>(form, "axWindowsMediaPlayer2");
+				UI.Call(form, "dgvPlaylist_CellDoubleClick", null, new DataGridViewCellEventArgs(0, -1));
+				Assert.NotEqual(WMPLib.WMPPlayState.wmppsPlaying, player.playState);
 				UI.Call(form, "dgvPlaylist_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
 				MusicLibraryDS.PlaylistRow recent = (MusicLibraryDS.PlaylistRow)ds.Playlist.Select("GroupID = 2")[0];
 				UI.WaitFor(() => ds.PlaylistContent.Select("PlaylistID = " + recent.PlaylistID).Length == 1);

@@ -332,6 +332,13 @@ namespace Media_Organizer
                 nMaxSize *= 60;
             if (playlist.LengthType == 2)
                 nMaxSize *= 1000000;
+            // Matching songs that add nothing to the total, such as songs of no length, can never
+            // pass the limit, so nothing is shown for them either.
+            long nTotal = 0;
+            foreach (DataRowView song in libraryFiltered)
+                nTotal += playlist.LengthType == 0 ? 1 : playlist.LengthType == 1 ? (long)((TimeSpan)song["Duration"]).TotalSeconds : (long)song["Size"];
+            if (nTotal == 0)
+                return;
             // Songs are picked at random with replacement, so a song can appear more than once.
             // The loop only ends when the running total passes nMaxSize, so a limit of zero or
             // less ends on the first pick.
@@ -640,7 +647,7 @@ namespace Media_Organizer
 
         private void tvLibrary_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete && tvLibrary.SelectedNode != null)
             {
                 // The player's scan is stopped before its location row is removed, so it isn't
                 // working against a location that no longer exists.

@@ -306,8 +306,8 @@ namespace Media_Organizer
         private void dgvPlaylist_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // A double click on a row past the end of the player's list, such as the new-row line,
-            // has no media to play.
-            if (e.RowIndex >= axWindowsMediaPlayer2.currentPlaylist.count)
+            // or on the column headers (row -1) has no media to play.
+            if (e.RowIndex < 0 || e.RowIndex >= axWindowsMediaPlayer2.currentPlaylist.count)
                 return;
 
             IWMPMedia mediaToPlay = axWindowsMediaPlayer2.currentPlaylist.get_Item(e.RowIndex);
@@ -782,13 +782,14 @@ namespace Media_Organizer
                         while ((line = sr.ReadLine()) != null)
                         {
                             // Each line gets CRLF back because ReadLine strips line endings. Read
-                            // errors leave whatever text was loaded so far.
+                            // errors leave whatever text was loaded so far, and are shown.
                             textBoxLyrics.Text += line + "\r\n";
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
         }

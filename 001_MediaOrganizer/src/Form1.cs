@@ -301,12 +301,14 @@ namespace Media_Organizer
 
                 if ( strUser != null && strPassword != null && strUser.Length > 0 && strPassword.Length > 0)
                 {
-                    strUser_Password = "&User=" + Uri.EscapeDataString(strUser) + "&Password=" + Uri.EscapeDataString(strPassword);
+                    strUser_Password = "User=" + Uri.EscapeDataString(strUser) + "&Password=" + Uri.EscapeDataString(strPassword);
                 }
 
                 if (webUrl.Length == 0)
                 {
-                    webBrowser1.Navigate("http://www.songinfo.example/ViewSong.aspx?Title=" + Uri.EscapeDataString(songRow.Title) + "&Artist=" + Uri.EscapeDataString(songRow.Artist) + strUser_Password);
+                    // The user name and password go in the posted form over HTTPS, never in the address.
+                    webBrowser1.Navigate("https://www.songinfo.example/ViewSong.aspx?Title=" + Uri.EscapeDataString(songRow.Title) + "&Artist=" + Uri.EscapeDataString(songRow.Artist), null,
+                        strUser_Password.Length > 0 ? System.Text.Encoding.UTF8.GetBytes(strUser_Password) : null, "Content-Type: application/x-www-form-urlencoded\r\n");
                 }
                 else
                 {
