@@ -356,6 +356,9 @@ namespace Tests
 				Assert.False(e.Cancel);
 				Assert.Equal(Media_Organizer.Properties.Resources.RemoveTitle, question);
 				Assert.Equal(new[] { "One", "Two" }, ds.MusicLibrary.Select(r => r.Title).OrderBy(t => t));
+				// the recycle bin call's structure has the native layout of this process
+				if (IntPtr.Size == 8)
+					Assert.Equal(56, System.Runtime.InteropServices.Marshal.SizeOf(typeof(MediaTools.FileTools.SHFILEOPSTRUCT)));
 			});
 		}
 

@@ -22,9 +22,11 @@ namespace MediaTools
 
 		/// <summary>
 		/// CharSet.Auto on both the struct and the import keeps the string fields in the same
-		/// encoding SHFileOperation expects.
+		/// encoding SHFileOperation expects. The default packing gives the 64-bit layout; in a
+		/// 32-bit process only the fields after fFlags, which a delete leaves empty, sit two bytes
+		/// later than the native ones.
 		/// </summary>
-		[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet=CharSet.Auto)]
+		[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Auto)]
 		public struct SHFILEOPSTRUCT 
 		{
 			public IntPtr hwnd;
@@ -69,9 +71,10 @@ namespace MediaTools
 		/// </summary>
 		public static void UpdateFile(string strPath, int code, string newVal)
 		{
+			MediaBox.ID3.Tag tag = null;
 			try
 			{
-				MediaBox.ID3.Tag tag = new MediaBox.ID3.Tag(strPath);
+				tag = new MediaBox.ID3.Tag(strPath);
 				switch(code)
 				{
 					case MEDIA_TITLE: tag.Title = newVal; break; 
@@ -82,10 +85,15 @@ namespace MediaTools
 					case MEDIA_LYRICS: tag.Lyrics = newVal; break;
 				}
 				tag.Update();
-				tag.Dispose();
 			}
 			catch
 			{
+			}
+			finally
+			{
+				// The file is released even when the update fails.
+				if (tag != null)
+					tag.Dispose();
 			}
 		}
 	}

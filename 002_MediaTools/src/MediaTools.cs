@@ -158,12 +158,20 @@ namespace MediaTools
             // Mark the start time
             dwStart = Environment.TickCount; 
 
-            // Send the ICMP packet
-            socket.BeginSendTo(sendbuf , 0, PacketSize, 
-                SocketFlags.None, 
-                (EndPoint) ipepServer, 
-                new AsyncCallback(this.SendToDoneCallBack), 
-                socket );
+            // Send the ICMP packet; the socket is closed if the send can't start.
+            try
+            {
+                socket.BeginSendTo(sendbuf , 0, PacketSize, 
+                    SocketFlags.None, 
+                    (EndPoint) ipepServer, 
+                    new AsyncCallback(this.SendToDoneCallBack), 
+                    socket );
+            }
+            catch
+            {
+                socket.Close();
+                throw;
+            }
 
 
             long retryTime =  0;
@@ -194,11 +202,19 @@ namespace MediaTools
             dwStart = Environment.TickCount; 
 
             // Call ReceiveFrom
-            socket.BeginReceiveFrom (ReceiveBuffer, 0, 
-                ReceiveBuffer.Length, SocketFlags.None, 
-                ref epFrom, 
-                new AsyncCallback(this.ReceiveFromDoneCallBack), 
-                socket );
+            try
+            {
+                socket.BeginReceiveFrom (ReceiveBuffer, 0, 
+                    ReceiveBuffer.Length, SocketFlags.None, 
+                    ref epFrom, 
+                    new AsyncCallback(this.ReceiveFromDoneCallBack), 
+                    socket );
+            }
+            catch
+            {
+                socket.Close();
+                throw;
+            }
 
 
                 
