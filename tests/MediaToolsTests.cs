@@ -136,8 +136,10 @@ namespace Tests
 			File.WriteAllText(Path.Combine(folder, "notes.txt"), "not music");
 			MusicLibraryDS ds = new MusicLibraryDS();
 			Listener listener = new Listener { ds = ds };
+			// made before the location, as at the program's start, so only AddLocation scans it
+			MediaScanner adder = new MediaScanner(listener, ds);
 			MusicLibraryDS.LocationRow location = ds.Location.AddLocationRow("Music", folder, true);
-			new MediaScanner(listener, ds).AddLocation(folder, location);
+			adder.AddLocation(folder, location);
 			listener.WaitFor(3, 20);
 			Assert.Equal(new[] { "add One/Abba/Gold/Pop/1992/2", "add Two/Queen/Jazz/Rock/1978/5", "finished" }, listener.calls.ToArray());
 
