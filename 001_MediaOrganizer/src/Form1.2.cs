@@ -250,6 +250,20 @@ namespace Media_Organizer
                 tvLibrary.SelectedNode = e.Node;
         }
 
+        /// <summary>
+        /// What one song adds to an auto playlist's length: 1 for a length in songs (type 0), its
+        /// whole seconds for minutes (type 1), its bytes for MB (type 2).
+        /// </summary>
+        private static long SongAmount(DataRowView song, short lengthType)
+        {
+            if (lengthType == 0)
+                return 1;
+            else if (lengthType == 1)
+                return (long)((TimeSpan)song["Duration"]).TotalSeconds;
+            else
+                return (long)song["Size"];
+        }
+
         private void ShowAutoPlaylist(MusicLibraryDS.AutoPlaylistRow playlist)
         {
             MusicLibraryDS.AutoPlaylistContentRow[] rows =
@@ -336,7 +350,7 @@ namespace Media_Organizer
             // pass the limit, so nothing is shown for them either.
             long nTotal = 0;
             foreach (DataRowView song in libraryFiltered)
-                nTotal += playlist.LengthType == 0 ? 1 : playlist.LengthType == 1 ? (long)((TimeSpan)song["Duration"]).TotalSeconds : (long)song["Size"];
+                nTotal += SongAmount(song, playlist.LengthType);
             if (nTotal == 0)
                 return;
             // Songs are picked at random with replacement, so a song can appear more than once.
@@ -345,12 +359,7 @@ namespace Media_Organizer
             while (true)
             {
                 DataRowView r = libraryFiltered[rand.Next(libraryFiltered.Count)];
-                if (playlist.LengthType == 0)
-                    nSize++;
-                else if (playlist.LengthType == 1)
-                    nSize += (long)((TimeSpan)r["Duration"]).TotalSeconds;
-                else
-                    nSize += (long)r["Size"];
+                nSize += SongAmount(r, playlist.LengthType);
                 // The song that pushes the total over the limit isn't added. The list therefore
                 // never exceeds the limit. Example: with a limit of 3 songs, the 4th pick makes
                 // nSize 4 and stops the loop.
