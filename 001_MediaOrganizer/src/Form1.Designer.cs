@@ -689,7 +689,7 @@ namespace Media_Organizer
 			this.radioButtonAlbum.AutoSize = true;
 			this.radioButtonAlbum.Name = "radioButtonAlbum";
 			this.radioButtonAlbum.Text = "Album";
-			this.radioButtonAlbum.Click += new System.EventHandler(this.radioButton2_Click);
+			this.radioButtonAlbum.Click += new System.EventHandler(this.radioButtonAlbum_Click);
 			// 
 			// flowLayoutPanel1
 			// 
@@ -842,7 +842,7 @@ namespace Media_Organizer
 			this.dgLibrary.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.dgLibrary_UserDeletingRow);
 			this.dgLibrary.DragDrop += new System.Windows.Forms.DragEventHandler(this.dgLibrary_DragDrop);
 			this.dgLibrary.DragOver += new System.Windows.Forms.DragEventHandler(this.dgLibrary_DragOver);
-			this.dgLibrary.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgLibrary_MouseDown_1);
+			this.dgLibrary.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgLibrary_MouseDown);
 			this.dgLibrary.MouseEnter += new System.EventHandler(this.dgLibrary_MouseEnter);
 			this.dgLibrary.MouseMove += new System.Windows.Forms.MouseEventHandler(this.dgLibrary_MouseMove);
 			// 

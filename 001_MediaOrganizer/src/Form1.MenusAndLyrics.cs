@@ -406,7 +406,7 @@ namespace Media_Organizer
 
         }
 
-        private void radioButton2_Click(object sender, EventArgs e)
+        private void radioButtonAlbum_Click(object sender, EventArgs e)
         {
             // The data source is cleared before DisplayMember changes, so the list never binds to
             // a column from the previous table.

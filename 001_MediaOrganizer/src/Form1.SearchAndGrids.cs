@@ -91,7 +91,7 @@ namespace Media_Organizer
             }
         }
 
-        private void dgLibrary_MouseDown_1(object sender, MouseEventArgs e)
+        private void dgLibrary_MouseDown(object sender, MouseEventArgs e)
         {
             // HitTest returns -1 off any row. The empty drag box then keeps MouseMove from
             // starting a drag.
@@ -220,14 +220,14 @@ namespace Media_Organizer
 
         }
 
-        public void AddFileToLibrary( MusicLibraryDS.LocationRow locationID, string title, string artist,
+        public void AddFileToLibrary( MusicLibraryDS.LocationRow location, string title, string artist,
             string album, string genre, string year, string path, string lyrics,
             long size, int length)
         {
             if (this.InvokeRequired)
             {
                 AddFileToLibraryDelegate cb = new AddFileToLibraryDelegate(AddFileToLibrary);
-                this.BeginInvoke(cb, locationID, title, artist,
+                this.BeginInvoke(cb, location, title, artist,
              album, genre, year, path, lyrics,
              size, length);
                 return; //at this point, the call has been pushed to the UI thread and is in the message queue
@@ -236,7 +236,7 @@ namespace Media_Organizer
             {
                 // length is taken as whole seconds.
                 TimeSpan ts = new TimeSpan(0, 0, 0, length);
-                musicLibraryDS.MusicLibrary.AddMusicLibraryRow(locationID, title, artist,
+                musicLibraryDS.MusicLibrary.AddMusicLibraryRow(location, title, artist,
                         album, genre, year, path, 0, lyrics,
                         size, 0, ts);
 
@@ -410,10 +410,10 @@ namespace Media_Organizer
                 if (dgLibrary.SelectedRows.Count > 0)
                 {
                     string artist = (string)row.Cells["SongArtist"].Value;
-                    string songname = "";
+                    string album = "";
                     // Each result is a string pair: index 0 is an album and index 1 is an artist.
                     // An empty result leaves the grid unchanged.
-                    ArrayList arr = Amazon.FindRelatedMusic(artist, songname);
+                    ArrayList arr = Amazon.FindRelatedMusic(artist, album);
 
                     if (arr.Count > 0)
                     {
@@ -799,8 +799,8 @@ namespace Media_Organizer
             if (dgLibrary.SelectedRows.Count > 0)
             {
                 string artist = (string)dgLibrary.SelectedRows[0].Cells["SongArtist"].Value;
-                string songname = "";
-                ArrayList arr = Amazon.FindRelatedMusic(artist, songname);
+                string album = "";
+                ArrayList arr = Amazon.FindRelatedMusic(artist, album);
 
                 if (arr.Count > 0)
                 {
@@ -826,8 +826,8 @@ namespace Media_Organizer
 
         private void createEVRERELAccountToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            EvrerelDialog imicdialog = new EvrerelDialog();
-            imicdialog.ShowDialog();
+            EvrerelDialog dlg = new EvrerelDialog();
+            dlg.ShowDialog();
         }
 
         private void toolStripButtonAutoPlaylist_Click(object sender, EventArgs e)

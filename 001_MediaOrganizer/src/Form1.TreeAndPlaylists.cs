@@ -658,7 +658,7 @@ namespace Media_Organizer
         {
             if (e.KeyCode == Keys.Delete && tvLibrary.SelectedNode != null)
             {
-                // The player's scan is stopped before its location row is removed, so it isn't
+                // The scanner is stopped before the location row is removed, so it isn't
                 // working against a location that no longer exists.
                 if (tvLibrary.SelectedNode.Name == "Loc")
                 {

@@ -40,7 +40,7 @@ namespace Media_Organizer
         public delegate void NoParamDelegate();
         public delegate void FileCopiedDelegate(int maxFiles, bool bFinished);
         public delegate void UpdateFileDelegate(MusicLibraryDS.MusicLibraryRow row, string album, string genre, string year, short status);
-        public delegate void AddFileToLibraryDelegate(MusicLibraryDS.LocationRow locationID, string title, string artist,
+        public delegate void AddFileToLibraryDelegate(MusicLibraryDS.LocationRow location, string title, string artist,
             string album, string genre, string year, string path, string lyrics, long size, int length);
         public delegate void RemoveFileFromLibraryDelegate(MusicLibraryDS.MusicLibraryRow row);
 

@@ -9,7 +9,7 @@ namespace MediaTools
 	{
 		void UpdateFile(MusicLibraryDS.MusicLibraryRow row, string album, string genre, string year, short status);
 		void FileCopied(int maxFiles, bool bFinished);
-		void AddFileToLibrary(MusicLibraryDS.LocationRow locationID, string title, string artist,
+		void AddFileToLibrary(MusicLibraryDS.LocationRow location, string title, string artist,
 			string album, string genre, string year, string path, string lyrics, long size, int length);
 		void RemoveFileFromLibrary(MusicLibraryDS.MusicLibraryRow row);
 		void ScanFinished();

@@ -17,7 +17,7 @@ namespace MediaTools
 		public const int MEDIA_SUBMITTED = 2;
 		public const int MEDIA_NOMATCH = 3;
 
-		private BackgroundWorker scanner;
+		private BackgroundWorker worker;
 		private MusicLibraryDS musicDS;
 		private IMediaListener listener;
 		private string username;
@@ -34,16 +34,16 @@ namespace MediaTools
 			// Without both credentials no worker starts, so nothing is submitted or looked up.
 			if(username.Length == 0 || password.Length == 0) // user not logged in
 				return;
-			scanner = new BackgroundWorker();
-			scanner.DoWork += new DoWorkEventHandler(scanner_DoWork);
-			scanner.RunWorkerAsync();
+			worker = new BackgroundWorker();
+			worker.DoWork += new DoWorkEventHandler(worker_DoWork);
+			worker.RunWorkerAsync();
 		}
 
-		private void scanner_DoWork(object sender, DoWorkEventArgs e)
+		private void worker_DoWork(object sender, DoWorkEventArgs e)
 		{
 			// Lowest priority lets the scan yield to foreground work.
 			Thread.CurrentThread.Priority = ThreadPriority.Lowest;
-			while(!scanner.CancellationPending)
+			while(!worker.CancellationPending)
 			{
 				// An exception ends this pass over the locations; the next pass runs after the
 				// rest.
@@ -62,7 +62,7 @@ namespace MediaTools
 				catch(Exception)
 				{
 				}
-				for(int i=0; i<1200 || scanner.CancellationPending; i++) // rest for 10 minutes
+				for(int i=0; i<1200 || worker.CancellationPending; i++) // rest for 10 minutes
 					Thread.Sleep(500); // wait 500 ms
 			}
 		}
@@ -77,7 +77,7 @@ namespace MediaTools
 			{
 				// While no cancellation is pending, this waits 30 × 500 ms = 15 s before each
 				// service call.
-				for(int i=0; i<30 || scanner.CancellationPending; i++) 
+				for(int i=0; i<30 || worker.CancellationPending; i++) 
 					Thread.Sleep(500);
 				
 				try
@@ -97,7 +97,7 @@ namespace MediaTools
 			MusicInfoService service = new MusicInfoService();
 			foreach(MusicLibraryDS.MusicLibraryRow rw in rows)
 			{
-				for(int i=0; i<30 || scanner.CancellationPending; i++) 
+				for(int i=0; i<30 || worker.CancellationPending; i++) 
 					Thread.Sleep(500);
 
 				try
