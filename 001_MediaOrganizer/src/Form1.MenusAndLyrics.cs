@@ -8,7 +8,6 @@ using System.Threading;
 using MediaTools;
 using WMPLib;
 using Data;
-using EventArgs= System.EventArgs;
 using System.Data.OleDb;
 
 
@@ -378,8 +377,7 @@ namespace Media_Organizer
                 {
                     if (radioButtonArtist.Checked)
                     {
-                        MusicLibraryDS.MusicLibraryDataTable mlt = (MusicLibraryDS.MusicLibraryDataTable)musicLibraryDS.MusicLibrary;
-                        DataView dv = new DataView(mlt);
+                        DataView dv = new DataView(musicLibraryDS.MusicLibrary);
                         // Row[0] is the single column of the distinct table built when a radio
                         // button is clicked.
                         dv.RowFilter = "Artist = '" + ((string)((DataRowView)(listBoxCategories.SelectedItem)).Row[0]).Replace("'","''")+"'";
@@ -387,8 +385,7 @@ namespace Media_Organizer
                     }
                     else
                     {
-                        MusicLibraryDS.MusicLibraryDataTable mlt = (MusicLibraryDS.MusicLibraryDataTable)musicLibraryDS.MusicLibrary;
-                        DataView dv = new DataView(mlt);
+                        DataView dv = new DataView(musicLibraryDS.MusicLibrary);
                         dv.RowFilter = "Album = '" + ((string)((DataRowView)(listBoxCategories.SelectedItem)).Row[0]).Replace("'","''")+"'";
                         dgLibrary.DataSource = dv;
                     }

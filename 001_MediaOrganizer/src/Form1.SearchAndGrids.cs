@@ -85,7 +85,7 @@ namespace Media_Organizer
                 {
                     // Only Copy is offered, and the playlist DragDrop handler only acts when the
                     // effect is Copy.
-                    DragDropEffects dropEffect = dgLibrary.DoDragDrop(dgLibrary.Rows[rowIndexFromMouseDown], DragDropEffects.Copy);
+                    dgLibrary.DoDragDrop(dgLibrary.Rows[rowIndexFromMouseDown], DragDropEffects.Copy);
                 }
 
             }
@@ -676,18 +676,18 @@ namespace Media_Organizer
             // listBoxCategories is empty.
             DataView dv = new DataView(musicLibraryDS.MusicLibrary);
             dv.Sort = "Genre";
-            DataTable temp = dv.ToTable("MusicLibrary", true, "Genre");
+            DataTable genres = dv.ToTable("MusicLibrary", true, "Genre");
 
             cbGenre.DisplayMember = "Genre";
-            cbGenre.DataSource = temp;
+            cbGenre.DataSource = genres;
 
             if (listBoxCategories.Items.Count == 0)
             {
                 dv.Sort = "Artist";
-                DataTable temp2 = dv.ToTable("MusicLibrary", true, "Artist");
+                DataTable artists = dv.ToTable("MusicLibrary", true, "Artist");
 
                 listBoxCategories.DisplayMember = "Artist";
-                listBoxCategories.DataSource = temp2;
+                listBoxCategories.DataSource = artists;
             }
         }
 

@@ -252,10 +252,6 @@ namespace Media_Organizer
 				    if (media1.get_isIdentical(media2))
 				    {
 					    JoinViewRow row = (JoinViewRow)joinView[i];
-					    string mediaID = (string)row[0];
-					    string currentPlaylistItemID = (string)row[1];
-					    string mediaTitle = (string)row[3];
-					    string mediaArtist = (string)row[5];
 
 					    // Highlight Current Song
 					    dgvPlaylist.Rows[i].Selected = true;

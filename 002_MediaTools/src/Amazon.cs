@@ -31,8 +31,7 @@ namespace MediaTools
 				ItemSearchResponse response = amazon.ItemSearch(search);
 				// Only the first result set and its first item are used; an empty item array
 				// throws and leaves url empty.
-				Items temp = (Items) response.Items[0];
-				Item[] items = temp.Item;
+				Item[] items = response.Items[0].Item;
 				if(items != null)
 					url = items[0].MediumImage.URL;
 			}
@@ -62,8 +61,7 @@ namespace MediaTools
 			try
 			{
 				ItemSearchResponse response = amazon.ItemSearch(search);
-				Items temp = (Items) response.Items[0];
-				Item[] items = temp.Item;
+				Item[] items = response.Items[0].Item;
 				if(items != null)
 					itemID = items[0].ASIN;
 			}
@@ -111,8 +109,7 @@ namespace MediaTools
 				// Spaces this request one second after the item search made by GetItemID.
 				System.Threading.Thread.Sleep(1000);
 				SimilarityLookupResponse response = amazon.SimilarityLookup(search);
-				Items temp = (Items) response.Items[0];
-				Item[] items = temp.Item;
+				Item[] items = response.Items[0].Item;
 				string[] relart;
 				// Each entry is {title, first artist}. A missing item list or artist throws,
 				// keeping only the entries added so far.

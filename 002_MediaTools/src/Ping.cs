@@ -39,7 +39,7 @@ namespace MediaTools
                 iphe.AddressList[0], 0);
             // This endpoint is only an initial value. Each completed receive replaces it with the
             // reply's source.
-            epFrom = (EndPoint)ipEndPointFrom;
+            epFrom = ipEndPointFrom;
 
             // ICMP packet
             IcmpPacket packet = new IcmpPacket();
@@ -163,7 +163,7 @@ namespace MediaTools
             {
                 socket.BeginSendTo(sendbuf , 0, PacketSize, 
                     SocketFlags.None, 
-                    (EndPoint) ipepServer, 
+                    ipepServer, 
                     new AsyncCallback(this.SendToDoneCallBack), 
                     socket );
             }
