@@ -42,7 +42,7 @@ namespace Media_Organizer
                 else if (tvLibrary.SelectedNode.Name == "Playlist")
                 {
                     MusicLibraryDS.PlaylistRow prow = (MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("PlaylistID = " + tvLibrary.SelectedNode.Tag)[0];
-                    if (prow.GroupID == 0)
+                    if (prow.GroupID == (short)PlaylistTypes.Default)
                     {
                         MessageBox.Show(Media_Organizer.Properties.Resources.DefaultPlaylistError,
                                         Media_Organizer.Properties.Resources.Error,
@@ -59,7 +59,7 @@ namespace Media_Organizer
                         LoadTree();
                         // Once the selected playlist is gone, the view switches to the default
                         // playlist.
-                        currentPlaylistID = ((MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = 0")[0]).PlaylistID;
+                        currentPlaylistID = ((MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = " + (short)PlaylistTypes.Default)[0]).PlaylistID;
                         LoadPlaylist(false);
                     }
 

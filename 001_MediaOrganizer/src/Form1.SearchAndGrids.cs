@@ -199,16 +199,16 @@ namespace Media_Organizer
             }
             try
             {
-                // Status 1 copies the fetched album, genre and year into the row. Status 2 only
-                // reports a submission. Every status is stored in Syncronized.
-                if (status == 1)
+                // An update copies the fetched album, genre and year into the row. A submission is
+                // only reported. Every status is stored in Syncronized.
+                if (status == MediaUpdater.MEDIA_UPDATED)
                 {
                     toolStripStatusLabel1.Text = "Updated: " + row.Title;
                     row.Album = album;
                     row.Year = year;
                     row.Genre = genre;
                 }
-                if (status == 2)
+                if (status == MediaUpdater.MEDIA_SUBMITTED)
                 {
                     toolStripStatusLabel1.Text = "Submitted: " + row.Title;
                 }
@@ -238,7 +238,7 @@ namespace Media_Organizer
                 TimeSpan ts = new TimeSpan(0, 0, 0, length);
                 musicLibraryDS.MusicLibrary.AddMusicLibraryRow(location, title, artist,
                         album, genre, year, path, 0, lyrics,
-                        size, 0, ts);
+                        size, MediaUpdater.MEDIA_UNPROCESSED, ts);
 
                 toolStripStatusLabel1.Text = title;
             }
@@ -524,30 +524,28 @@ namespace Media_Organizer
             {
                 DataGridViewRow dr = this.dgLibrary.Rows[e.RowIndex];
                 // A grid edit writes the tag to the file first and then to the library row.
-                // FileTools field codes: 0 title, 1 artist, 2 album, 3 genre, 4 year. Code 5, for
-                // lyrics, is used in Save.
                 MusicLibraryDS.MusicLibraryRow row = (MusicLibraryDS.MusicLibraryRow)musicLibraryDS.MusicLibrary.Select("ID = '" + dr.Cells["SongID"].Value + "'")[0];
 
                switch(dr.Cells[e.ColumnIndex].OwningColumn.Name)
                {
                    case "SongTitle":
-                       FileTools.UpdateFile(row.Path, 0, dr.Cells[e.ColumnIndex].Value.ToString());
+                       FileTools.UpdateFile(row.Path, FileTools.MEDIA_TITLE, dr.Cells[e.ColumnIndex].Value.ToString());
                        row.Title = dr.Cells[e.ColumnIndex].Value.ToString();
                        break;
                    case "SongArtist":
-                       FileTools.UpdateFile(row.Path, 1, dr.Cells[e.ColumnIndex].Value.ToString());
+                       FileTools.UpdateFile(row.Path, FileTools.MEDIA_ARTIST, dr.Cells[e.ColumnIndex].Value.ToString());
                        row.Artist = dr.Cells[e.ColumnIndex].Value.ToString();
                        break;
                    case "SongAlbum":
-                       FileTools.UpdateFile(row.Path, 2, dr.Cells[e.ColumnIndex].Value.ToString());
+                       FileTools.UpdateFile(row.Path, FileTools.MEDIA_ALBUM, dr.Cells[e.ColumnIndex].Value.ToString());
                        row.Album = dr.Cells[e.ColumnIndex].Value.ToString();
                        break;
                    case "SongGenre":
-                       FileTools.UpdateFile(row.Path, 3, dr.Cells[e.ColumnIndex].Value.ToString());
+                       FileTools.UpdateFile(row.Path, FileTools.MEDIA_GENRE, dr.Cells[e.ColumnIndex].Value.ToString());
                        row.Genre = dr.Cells[e.ColumnIndex].Value.ToString();
                        break;
                    case "SongYear":
-                       FileTools.UpdateFile(row.Path, 4, dr.Cells[e.ColumnIndex].Value.ToString());
+                       FileTools.UpdateFile(row.Path, FileTools.MEDIA_YEAR, dr.Cells[e.ColumnIndex].Value.ToString());
                        row.Year = dr.Cells[e.ColumnIndex].Value.ToString();
                        break;
                }
@@ -620,7 +618,7 @@ namespace Media_Organizer
             // The Tag was set when the lyrics panel was opened, so this relies on that having run
             // first.
             MusicLibraryDS.MusicLibraryRow row = (MusicLibraryDS.MusicLibraryRow)textBoxLyrics.Tag;
-            FileTools.UpdateFile(row.Path, 5, textBoxLyrics.Text);
+            FileTools.UpdateFile(row.Path, FileTools.MEDIA_LYRICS, textBoxLyrics.Text);
             row.Lyrics = textBoxLyrics.Text;
             textBoxLyrics.Text = "";
 

@@ -398,8 +398,8 @@ namespace Media_Organizer
             }
             catch (System.Exception)
             {
-                musicLibraryDS.Playlist.AddPlaylistRow("Default playlist", 0, 0, 0);
-                musicLibraryDS.Playlist.AddPlaylistRow("Recent songs", 2, 0, 0);
+                musicLibraryDS.Playlist.AddPlaylistRow("Default playlist", (short)PlaylistTypes.Default, 0, 0);
+                musicLibraryDS.Playlist.AddPlaylistRow("Recent songs", (short)PlaylistTypes.RecentSongs, 0, 0);
             }
 
             if (!registration.IsRegistered)
@@ -419,7 +419,7 @@ namespace Media_Organizer
             {
                 // Starts on the default playlist, the one with GroupID 0. Any failure while
                 // building the tree or playlist is swallowed so the form still opens.
-                currentPlaylistID = ((MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = 0")[0]).PlaylistID;
+                currentPlaylistID = ((MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = " + (short)PlaylistTypes.Default)[0]).PlaylistID;
 
                 LoadTree();
                 LoadPlaylist(true);
@@ -595,7 +595,7 @@ namespace Media_Organizer
             {
                 // New user playlists get GroupID 1. That keeps them apart from the default (0) and
                 // recent songs (2), which are looked up by GroupID.
-                MusicLibraryDS.PlaylistRow playlist = musicLibraryDS.Playlist.AddPlaylistRow(dlg.Value, 1, 0, 0);
+                MusicLibraryDS.PlaylistRow playlist = musicLibraryDS.Playlist.AddPlaylistRow(dlg.Value, (short)PlaylistTypes.User, 0, 0);
                 currentPlaylistID = playlist.PlaylistID;
                 LoadTree();
                 LoadPlaylist(false);
@@ -628,7 +628,7 @@ namespace Media_Organizer
             // Recent-song history is capped at 1000 entries. The rows are sorted newest first, so
             // indices 1000 and above are the oldest ones, and they are removed from the end
             // backwards. The changes are saved afterwards by CommitChanges.
-            MusicLibraryDS.PlaylistRow r = (MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = 2")[0];
+            MusicLibraryDS.PlaylistRow r = (MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = " + (short)PlaylistTypes.RecentSongs)[0];
             MusicLibraryDS.PlaylistContentRow[] rows =
                 (MusicLibraryDS.PlaylistContentRow[])musicLibraryDS.PlaylistContent.Select(
                     "PlaylistID = " + r.PlaylistID, "SortOrder DESC");
@@ -678,7 +678,7 @@ namespace Media_Organizer
                     MusicLibraryDS.PlaylistRow p = (MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("PlaylistID = " + tvLibrary.SelectedNode.Tag)[0];
                     // The default playlist can't be deleted. Startup and the code below both
                     // select GroupID 0 and take element [0], so that playlist must always exist.
-                    if (p.GroupID == 0)
+                    if (p.GroupID == (short)PlaylistTypes.Default)
                     {
                         MessageBox.Show(Properties.Resources.DefaultPlaylistError, Properties.Resources.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
@@ -690,7 +690,7 @@ namespace Media_Organizer
                         LoadTree();
                         // After a deletion the view falls back to the default playlist, because
                         // currentPlaylistID may point at the removed row.
-                        currentPlaylistID = ((MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = 0")[0]).PlaylistID;
+                        currentPlaylistID = ((MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = " + (short)PlaylistTypes.Default)[0]).PlaylistID;
                         LoadPlaylist(false);
                     }
                 }

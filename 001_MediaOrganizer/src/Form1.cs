@@ -313,7 +313,7 @@ namespace Media_Organizer
 				
                 toolStripStatusLabelAd.Text = adTools.GetAdTextFromKeyword(songRow.Genre);
 
-                MusicLibraryDS.PlaylistRow row = (MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = 2")[0]; 
+                MusicLibraryDS.PlaylistRow row = (MusicLibraryDS.PlaylistRow)musicLibraryDS.Playlist.Select("GroupID = " + (short)PlaylistTypes.RecentSongs)[0]; 
 
                 musicLibraryDS.PlaylistContent.AddPlaylistContentRow(row, songRow);
                 songRow.TimesPlayed += 1;
@@ -393,14 +393,14 @@ namespace Media_Organizer
             foreach (MusicLibraryDS.PlaylistRow row in musicLibraryDS.Playlist.Rows)
             {
                 TreeNode tn;
-                if (row.GroupID == 0 || row.GroupID == 1)
+                if (row.GroupID == (short)PlaylistTypes.Default || row.GroupID == (short)PlaylistTypes.User)
                 {
                     tn = new TreeNode((string)row["PlaylistName"]);
                     tn.Tag = (int)row["PlaylistID"];
                     tn.Name = "Playlist";
                     tvLibrary.Nodes["Playlists"].Nodes.Add(tn);
                 }
-                else if (row.GroupID == 2)
+                else if (row.GroupID == (short)PlaylistTypes.RecentSongs)
                 {
                     if (!(tvLibrary.Nodes["AutoPlaylists"].Nodes.ContainsKey("RecentSongs")))
                     {
@@ -410,7 +410,7 @@ namespace Media_Organizer
                         tvLibrary.Nodes["AutoPlaylists"].Nodes.Add(tn);
                     }
                 }
-                else if (row.GroupID == 3)
+                else if (row.GroupID == (short)PlaylistTypes.Audiobook)
                 {
                     tn = new TreeNode((string)row["PlaylistName"]);
                     tn.Tag = (int)row["PlaylistID"];

@@ -71,7 +71,7 @@ namespace MediaTools
 		{
 			// Lyrics are not required; the other five tags must all be non-empty.
 			MusicLibraryDS.MusicLibraryRow[] rows = (MusicLibraryDS.MusicLibraryRow[]) musicDS.MusicLibrary.Select("LocationID = " + row.LocationID + 
-										" AND Syncronized = " + 0 + " AND (Title <> '' AND Artist <> '' AND Album <> '' AND Genre <> '' AND Year <> '')");
+										" AND Syncronized = " + MEDIA_UNPROCESSED + " AND (Title <> '' AND Artist <> '' AND Album <> '' AND Genre <> '' AND Year <> '')");
 			MusicInfoService service = new MusicInfoService();
 			foreach(MusicLibraryDS.MusicLibraryRow rw in rows)
 			{
@@ -93,7 +93,7 @@ namespace MediaTools
 		private void UpdateLocation(MusicLibraryDS.LocationRow row)
 		{
 			MusicLibraryDS.MusicLibraryRow[] rows = (MusicLibraryDS.MusicLibraryRow[]) musicDS.MusicLibrary.Select("LocationID = " + row.LocationID + 
-										" AND Syncronized = " + 0 + " AND Title <> '' AND Artist <> '' AND (Album = '' OR Genre = '' OR Year = '')");
+										" AND Syncronized = " + MEDIA_UNPROCESSED + " AND Title <> '' AND Artist <> '' AND (Album = '' OR Genre = '' OR Year = '')");
 			MusicInfoService service = new MusicInfoService();
 			foreach(MusicLibraryDS.MusicLibraryRow rw in rows)
 			{
