@@ -5,7 +5,7 @@ using System.Net.Sockets;
 namespace MediaTools
 {
     /// <summary>
-    /// Summary description for ICMP.
+    /// Sends an ICMP echo request to a host and tells whether the reply came back in time.
     /// </summary>
     public class Ping
     {
